@@ -71,7 +71,7 @@ public class AboutForm : Form
         // version shown for the other libraries.
         lblVersionSDK.Text = FileVersionInfo.GetVersionInfo(typeof(Pdfium).Assembly.Location).ProductVersion;
         lblVersionShell.Text = Assembly.GetAssembly(typeof(OSVersion)).GetName().Version.ToString();
-        lblVersionTesseract.Text = Assembly.LoadFrom(Application.StartupPath + "Tesseract.dll").GetName().Version.ToString();
+        lblVersionTesseract.Text = Assembly.LoadFrom(Path.Combine(Application.StartupPath, "Tesseract.dll")).GetName().Version.ToString();
         if (!string.IsNullOrEmpty(languageCode))
             SetTextFromResource();
     }

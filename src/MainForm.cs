@@ -5,7 +5,6 @@ using Patagames.Pdf.Net;
 using Patagames.Pdf.Net.BasicTypes;
 using Patagames.Pdf.Net.Controls.WinForms;
 using Patagames.Pdf.Net.Controls.WinForms.ContextMenus;
-using ShellBrowser;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -153,6 +153,23 @@ namespace PDFMover
             return tk.IsCompleted;
         }
         /// <summary>
+        /// Converts a multi TIFF image to pdf with OCR text layer, using the given resolution of the images
+        /// </summary>
+        /// <param name="dpi">resolution of the TIFF images</param>
+        public static bool TesseractMultiTiff2Pdf(string tiffPath, string pdfPathWithoutExt, string tessLng, int dpi)
+        {
+            object savedDpi = initVars["user_defined_dpi"];
+            initVars["user_defined_dpi"] = dpi;
+            try
+            {
+                return TesseractMultiTiff2Pdf(tiffPath, pdfPathWithoutExt, tessLng);
+            }
+            finally
+            {
+                initVars["user_defined_dpi"] = savedDpi;
+            }
+        }
+        /// <summary>
         /// list of traineddata languages and its name
         /// </summary>
         /// <returns>Dictionary of language Names as keys and LangCodes as values</returns>

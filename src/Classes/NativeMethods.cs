@@ -1,0 +1,49 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace PDFMover.Classes
+{
+    internal static class NativeMethods
+    {
+        internal const uint EM_SETMARGINS = 0xD3;
+
+        [DllImport("shell32.dll", EntryPoint = "SHGetKnownFolderPath", ExactSpelling = true)]
+        private static extern int SHGetKnownFolderPathNative(ref Guid rfid, uint dwFlags, IntPtr hToken, out IntPtr ppszPath);
+
+        /// <summary>
+        /// Returns the path of a known folder (e.g. Downloads), or null if the shell does not know it.
+        /// </summary>
+        internal static string SHGetKnownFolderPath(Guid rfid, uint dwFlags, IntPtr hToken)
+        {
+            int hr = SHGetKnownFolderPathNative(ref rfid, dwFlags, hToken, out IntPtr path);
+            try
+            {
+                return hr >= 0 ? Marshal.PtrToStringUni(path) : null;
+            }
+            finally
+            {
+                Marshal.FreeCoTaskMem(path);
+            }
+        }
+
+        [DllImport("user32.dll", EntryPoint = "FindWindowW", CharSet = CharSet.Unicode, ExactSpelling = true)]
+        internal static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        internal static extern bool SetForegroundWindow(IntPtr hWnd);
+
+        [DllImport("user32.dll", EntryPoint = "SendMessageW", ExactSpelling = true)]
+        private static extern IntPtr SendMessageNative(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
+
+        internal static IntPtr SendMessage(IntPtr hWnd, uint Msg, int wParam, int lParam)
+            => SendMessageNative(hWnd, Msg, (IntPtr)wParam, (IntPtr)lParam);
+
+        [DllImport("gdi32.dll")]
+        internal static extern IntPtr CreateRoundRectRgn(int x1, int y1, int x2, int y2, int cx, int cy);
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        internal static extern bool DeleteObject(IntPtr hObject);
+    }
+}
