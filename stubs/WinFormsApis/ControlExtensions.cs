@@ -1,6 +1,7 @@
 // Stand-in for TextBox.PlaceholderText and FolderBrowserDialog.UseDescriptionForTitle of Windows Forms on .NET 5+,
 // which .NET Framework 4.8 and Mono lack: extension properties.
 using System.Drawing;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace System.Windows.Forms
@@ -9,6 +10,8 @@ namespace System.Windows.Forms
     {
         private static readonly ConditionalWeakTable<TextBox, Label> placeholders = new();
         private static readonly ConditionalWeakTable<FolderBrowserDialog, object> descriptionTitles = new();
+        // Mono's dialogs keep their window in this field; .NET Framework has none.
+        private static readonly FieldInfo dialogForm = typeof(CommonDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic);
 
         extension(TextBox textBox)
         {
@@ -28,7 +31,7 @@ namespace System.Windows.Forms
                         {
                             label.Font = textBox.Font;
                             label.BackColor = textBox.BackColor;
-                            label.Size = textBox.ClientSize;
+                            label.Bounds = Rectangle.Inflate(textBox.ClientRectangle, -1, -1); // keeps a border drawn inside visible
                             label.Visible = textBox.TextLength == 0 && !textBox.Focused;
                         }
                         label.Click += (sender, e) => textBox.Focus();
@@ -48,13 +51,23 @@ namespace System.Windows.Forms
 
         extension(FolderBrowserDialog dialog)
         {
+            /// <summary>
+            /// Shows the Description as the window title (on Mono, where the dialog is a form).
+            /// </summary>
             public bool UseDescriptionForTitle
             {
                 get => descriptionTitles.TryGetValue(dialog, out _);
                 set
                 {
+                    if (value == dialog.UseDescriptionForTitle) return;
                     descriptionTitles.Remove(dialog);
-                    if (value) descriptionTitles.Add(dialog, null);
+                    if (!value) return;
+                    descriptionTitles.Add(dialog, null);
+                    if (dialogForm?.GetValue(dialog) is Form form)
+                        form.VisibleChanged += (sender, e) =>
+                        {
+                            if (form.Visible && dialog.UseDescriptionForTitle && !string.IsNullOrEmpty(dialog.Description)) form.Text = dialog.Description;
+                        };
                 }
             }
         }

@@ -33,6 +33,9 @@ namespace System.Windows.Forms
 
     public class TaskDialogButton
     {
+        // Win32 id of a standard button (IDOK, IDCANCEL ...); 0 for a custom button.
+        private readonly int standard;
+
         public TaskDialogButton()
         {
         }
@@ -44,6 +47,8 @@ namespace System.Windows.Forms
             AllowCloseDialog = allowCloseDialog;
         }
 
+        private TaskDialogButton(string text, int standard) : this(text) => this.standard = standard;
+
         public string Text { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
@@ -54,12 +59,18 @@ namespace System.Windows.Forms
 
         internal void OnClick() => Click?.Invoke(this, EventArgs.Empty);
 
-        public static TaskDialogButton OK { get; } = new("OK");
-        public static TaskDialogButton Cancel { get; } = new("Cancel");
-        public static TaskDialogButton Yes { get; } = new("Yes");
-        public static TaskDialogButton No { get; } = new("No");
-        public static TaskDialogButton Close { get; } = new("Close");
-        public static TaskDialogButton Retry { get; } = new("Retry");
+        // Each call gives a new standard button; standard buttons of the same kind are equal.
+        public static TaskDialogButton OK => new("OK", 1);
+        public static TaskDialogButton Cancel => new("Cancel", 2);
+        public static TaskDialogButton Retry => new("Retry", 4);
+        public static TaskDialogButton Yes => new("Yes", 6);
+        public static TaskDialogButton No => new("No", 7);
+        public static TaskDialogButton Close => new("Close", 8);
+
+        public override bool Equals(object obj) => standard != 0 ? obj is TaskDialogButton button && button.standard == standard : ReferenceEquals(this, obj);
+        public override int GetHashCode() => standard != 0 ? standard : base.GetHashCode();
+        public static bool operator ==(TaskDialogButton b1, TaskDialogButton b2) => Equals(b1, b2);
+        public static bool operator !=(TaskDialogButton b1, TaskDialogButton b2) => !Equals(b1, b2);
 
         public override string ToString() => Text;
     }
@@ -123,6 +134,10 @@ namespace System.Windows.Forms
         /// <returns>the button that closed the dialog; Cancel when it was closed with Esc or the close box</returns>
         public static TaskDialogButton ShowDialog(IWin32Window owner, TaskDialogPage page, TaskDialogStartupLocation startupLocation = TaskDialogStartupLocation.CenterOwner)
         {
+            // As in Windows: without any button the dialog has OK, and only a Cancel button or AllowCancel lets
+            // Esc and the close box close it.
+            var buttons = page.Buttons.Count > 0 ? page.Buttons.ToList() : [TaskDialogButton.OK];
+            bool canCancel = page.AllowCancel || buttons.Contains(TaskDialogButton.Cancel);
             using Form form = new()
             {
                 Name = "TaskDialog",
@@ -130,6 +145,7 @@ namespace System.Windows.Forms
                 FormBorderStyle = FormBorderStyle.FixedDialog,
                 MinimizeBox = false,
                 MaximizeBox = false,
+                ControlBox = canCancel,
                 ShowInTaskbar = false,
                 StartPosition = owner != null && startupLocation == TaskDialogStartupLocation.CenterOwner ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen,
                 ClientSize = new Size(460, 10),
@@ -173,10 +189,11 @@ namespace System.Windows.Forms
                 };
                 form.Controls.Add(button);
                 if (taskButton == page.DefaultButton) form.AcceptButton = button;
+                if (taskButton == TaskDialogButton.Cancel) form.CancelButton = button;
                 return button;
             }
 
-            foreach (TaskDialogCommandLinkButton link in page.Buttons.OfType<TaskDialogCommandLinkButton>().Where(link => link.Visible))
+            foreach (TaskDialogCommandLinkButton link in buttons.OfType<TaskDialogCommandLinkButton>().Where(link => link.Visible))
             {
                 Button button = AddButton(link);
                 button.FlatStyle = FlatStyle.Flat;
@@ -200,7 +217,7 @@ namespace System.Windows.Forms
                 form.Controls.Add(verification);
             }
             int x = 448;
-            foreach (TaskDialogButton taskButton in page.Buttons.Where(button => button is not TaskDialogCommandLinkButton && button.Visible).Reverse())
+            foreach (TaskDialogButton taskButton in buttons.Where(button => button is not TaskDialogCommandLinkButton && button.Visible).Reverse())
             {
                 Button button = AddButton(taskButton);
                 button.Bounds = new Rectangle(x - 88, y, 88, 28);
@@ -215,9 +232,9 @@ namespace System.Windows.Forms
             form.ClientSize = new Size(460, y);
             form.KeyDown += (sender, e) =>
             {
-                if (e.KeyCode == Keys.Escape && page.AllowCancel) form.DialogResult = DialogResult.Cancel;
+                if (e.KeyCode == Keys.Escape && canCancel) form.DialogResult = DialogResult.Cancel;
             };
-            form.FormClosing += (sender, e) => e.Cancel = form.DialogResult != DialogResult.OK && !page.AllowCancel && page.Buttons.Count > 0;
+            form.FormClosing += (sender, e) => e.Cancel = form.DialogResult != DialogResult.OK && !canCancel;
 
             form.ShowDialog(owner);
             if (verification != null) page.Verification.Checked = verification.Checked;
