@@ -362,7 +362,8 @@ namespace PDFMover
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (msg.Msg == WM_KEYDOWN)
+            // 0x104 = WM_SYSKEYDOWN: Tasten mit Alt (Alt+P)
+            if (msg.Msg == WM_KEYDOWN || msg.Msg == 0x104)
             {
                 if (keyData == Keys.Escape && escToExit)
                 {

@@ -639,6 +639,10 @@ namespace Patagames.Pdf.Net.Controls.WinForms
             }
         }
 
+        /// <summary>First and last page of the selected text, or null.</summary>
+        internal (int, int)? SelectedPages => _selStart == null || _selEnd == null ? null
+            : (Math.Min(_selStart.Value.Page, _selEnd.Value.Page), Math.Max(_selStart.Value.Page, _selEnd.Value.Page));
+
         /// <summary>The selected characters of a page (Count 0 if none).</summary>
         (int Start, int Count) SelectionRange(int page)
         {
