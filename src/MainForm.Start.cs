@@ -151,6 +151,7 @@ namespace PDFMover
             fileList_0 = fileList.Count > 0 ? ListPath(fileList[0]) : string.Empty;
             UpdateRecentFilesMenu();
             folderList_0 = folderList.FirstOrDefault() ?? string.Empty;
+            UpdateFolderMenuItems();
             favoriteList_0 = favoriteList.FirstOrDefault() ?? string.Empty;
 
             pdfViewer.CurrentPageHighlightColor = currentPageHighlightColor;

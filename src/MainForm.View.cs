@@ -187,13 +187,18 @@ namespace PDFMover
 
         /// <summary>
         /// Writes the document with its changes into the file (through a temporary file, because the open file is its source).
+        /// A PDF/A file is warned about first, a read-only file asks to remove the write protection.
         /// </summary>
         private bool SaveDocument(string path)
         {
+            if (isPdfADocument && MessageBox.Show(msgAskForPdfAChange, appName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK) return false;
+            bool readOnly = File.Exists(path) && (File.GetAttributes(path) & FileAttributes.ReadOnly) != 0;
+            if (readOnly && MessageBox.Show(msgSavingFileReadOnly.Replace("#", Path.GetFileName(path)), appName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return false;
             PdfDocument document = pdfViewer.Document;
             document.Password = passwordProtected && !removeSecurity ? passwordPhrase : null;
             try
             {
+                if (readOnly) File.SetAttributes(path, File.GetAttributes(path) & ~FileAttributes.ReadOnly);
                 document.Save(tempPDFFile, SaveFlags.NoIncremental);
                 File.Copy(tempPDFFile, path, true);
                 File.Delete(tempPDFFile);

@@ -872,6 +872,11 @@ namespace PDFMover
             {
                 _ = sb.Insert(0, "file:");
             }
+            else if (sb.Length >= 1 && sb[0] == '/')
+            {
+                // An absolute Unix path brings its own leading slash: file:///tmp/a.pdf.
+                _ = sb.Insert(0, "file://");
+            }
             else
             {
                 _ = sb.Insert(0, "file:///");

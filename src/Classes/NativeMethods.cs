@@ -26,6 +26,32 @@ namespace PDFMover.Classes
             }
         }
 
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        private struct SHFILEOPSTRUCT
+        {
+            public IntPtr hwnd;
+            public uint wFunc;
+            public string pFrom;
+            public string pTo;
+            public ushort fFlags;
+            public int fAnyOperationsAborted;
+            public IntPtr hNameMappings;
+            public string lpszProgressTitle;
+        }
+
+        [DllImport("shell32.dll", EntryPoint = "SHFileOperationW", CharSet = CharSet.Unicode, ExactSpelling = true)]
+        private static extern int SHFileOperation(ref SHFILEOPSTRUCT lpFileOp);
+
+        /// <summary>
+        /// Deletes a file into the Recycle Bin (FO_DELETE with FOF_ALLOWUNDO, without questions or progress).
+        /// </summary>
+        /// <returns>true when the file was moved there</returns>
+        internal static bool MoveToRecycleBin(string path)
+        {
+            SHFILEOPSTRUCT fileOp = new() { wFunc = 3, pFrom = path + "\0\0", fFlags = 0x40 | 0x10 | 0x400 | 0x4 };
+            return SHFileOperation(ref fileOp) == 0 && fileOp.fAnyOperationsAborted == 0;
+        }
+
         [DllImport("user32.dll", EntryPoint = "FindWindowW", CharSet = CharSet.Unicode, ExactSpelling = true)]
         internal static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
 

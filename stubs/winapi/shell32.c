@@ -1,9 +1,11 @@
 // Stand-in for shell32.dll: known-folder paths taken from the XDG user directories
-// ($XDG_CONFIG_HOME/user-dirs.dirs or ~/.config/user-dirs.dirs), as the desktop names them.
+// ($XDG_CONFIG_HOME/user-dirs.dirs or ~/.config/user-dirs.dirs), as the desktop names them;
+// SHFileOperationW deletes files, with undo into the freedesktop Trash.
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <ctype.h>
 #include <sys/stat.h>
 
 typedef struct { uint32_t d1; uint16_t d2, d3; uint8_t d4[8]; } GUID;
@@ -76,4 +78,103 @@ int32_t SHGetKnownFolderPath(const GUID *rfid, uint32_t flags, void *token, uint
         return (*path = to_utf16((const unsigned char *)dir)) ? 0 : (int32_t)0x8007000E; // E_OUTOFMEMORY
     }
     return (int32_t)0x80070057; // E_INVALIDARG: unknown folder
+}
+
+// SHFileOperationW, FO_DELETE only: with FOF_ALLOWUNDO each file goes into the freedesktop Trash
+// ($XDG_DATA_HOME/Trash or ~/.local/share/Trash: files/<name> and info/<name>.trashinfo), else it is removed.
+#include <errno.h>
+#include <fcntl.h>
+#include <time.h>
+#include <unistd.h>
+
+typedef struct {
+    void *hwnd;
+    uint32_t wFunc;
+    const uint16_t *pFrom, *pTo;
+    uint16_t fFlags;
+    int32_t fAnyOperationsAborted;
+    void *hNameMappings;
+    const uint16_t *lpszProgressTitle;
+} SHFILEOPSTRUCTW;
+
+// One UTF-16 string to UTF-8; returns the position after its terminating 0.
+static const uint16_t *from_utf16(const uint16_t *w, char *out, size_t size)
+{
+    size_t n = 0;
+    for (; *w; w++) {
+        uint32_t c = *w;
+        if (c >= 0xD800 && c < 0xDC00 && w[1] >= 0xDC00 && w[1] < 0xE000) c = 0x10000 + ((c - 0xD800) << 10) + (*++w - 0xDC00);
+        int more = c >= 0x10000 ? 3 : c >= 0x800 ? 2 : c >= 0x80 ? 1 : 0;
+        if (n + more + 2 > size) break;
+        out[n++] = more ? (char)((0xF0 << (3 - more)) | (c >> (6 * more))) : (char)c;
+        while (more--) out[n++] = (char)(0x80 | ((c >> (6 * more)) & 0x3F));
+    }
+    out[n] = 0;
+    return w + 1;
+}
+
+static void mkdirs(char *dir)
+{
+    for (char *p = dir + 1; *p; p++)
+        if (*p == '/') { *p = 0; mkdir(dir, 0700); *p = '/'; }
+    mkdir(dir, 0700);
+}
+
+static int copy_file(const char *from, const char *to)
+{
+    char buf[65536];
+    ssize_t n = 0;
+    int in = open(from, O_RDONLY), out = in < 0 ? -1 : open(to, O_WRONLY | O_CREAT | O_EXCL, 0600);
+    while (out >= 0 && (n = read(in, buf, sizeof buf)) > 0)
+        if (write(out, buf, n) != n) { n = -1; break; }
+    if (in >= 0) close(in);
+    if (out >= 0) close(out);
+    return out >= 0 && n == 0 ? unlink(from) : -1;
+}
+
+static int trash(const char *path)
+{
+    char abs[8192], dir[4096], info[8192], dest[8192], url[24576], date[32];
+    const char *data = getenv("XDG_DATA_HOME"), *home = getenv("HOME"), *name = strrchr(path, '/');
+    name = name ? name + 1 : path;
+    if (*path == '/') snprintf(abs, sizeof abs, "%s", path);
+    else if (getcwd(dir, sizeof dir)) snprintf(abs, sizeof abs, "%s/%s", dir, path);
+    else return -1;
+    if (data && *data) snprintf(dir, sizeof dir, "%s/Trash", data);
+    else if (home) snprintf(dir, sizeof dir, "%s/.local/share/Trash", home);
+    else return -1;
+    snprintf(info, sizeof info, "%s/files", dir); mkdirs(info);
+    snprintf(info, sizeof info, "%s/info", dir); mkdirs(info);
+    size_t n = 0;
+    for (const unsigned char *p = (const unsigned char *)abs; *p && n + 4 < sizeof url; p++)
+        n += strchr("/-_.~", *p) || (*p < 0x80 && isalnum(*p)) ? (size_t)snprintf(url + n, 2, "%c", *p) : (size_t)snprintf(url + n, 4, "%%%02X", *p);
+    time_t now = time(NULL);
+    strftime(date, sizeof date, "%Y-%m-%dT%H:%M:%S", localtime(&now));
+    for (int i = 1; i < 10000; i++) {
+        char unique[600];
+        if (i == 1) snprintf(unique, sizeof unique, "%s", name); else snprintf(unique, sizeof unique, "%s.%d", name, i);
+        snprintf(info, sizeof info, "%s/info/%s.trashinfo", dir, unique);
+        int fd = open(info, O_WRONLY | O_CREAT | O_EXCL, 0600);
+        if (fd < 0) { if (errno == EEXIST) continue; return -1; }
+        dprintf(fd, "[Trash Info]\nPath=%s\nDeletionDate=%s\n", url, date);
+        close(fd);
+        snprintf(dest, sizeof dest, "%s/files/%s", dir, unique);
+        if (rename(abs, dest) == 0 || (errno == EXDEV && copy_file(abs, dest) == 0)) return 0;
+        unlink(info);
+        return -1;
+    }
+    return -1;
+}
+
+int32_t SHFileOperationW(SHFILEOPSTRUCTW *op)
+{
+    char path[4096];
+    if (!op || op->wFunc != 3 || !op->pFrom) // FO_DELETE
+        return 0x78; // DE_ACCESSDENIEDSRC: nothing else is stood in for
+    for (const uint16_t *w = op->pFrom; *w;) {
+        w = from_utf16(w, path, sizeof path);
+        if ((op->fFlags & 0x40) ? trash(path) : remove(path)) // FOF_ALLOWUNDO
+            return errno == ENOENT ? 0x7C : 0x78; // DE_INVALIDFILES / DE_ACCESSDENIEDSRC
+    }
+    return 0;
 }
