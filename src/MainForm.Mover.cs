@@ -233,7 +233,9 @@ namespace PDFMover
 
         private void ToolStripDDBMove_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            if (e.ClickedItem.Tag is string folder) MoveOrCopyFile(folder, ShiftPressed);
+            bool copy = ShiftPressed;
+            _toolStripDDBMove.HideDropDown();
+            if (e.ClickedItem.Tag is string folder) MoveOrCopyFile(folder, copy);
         }
 
         private void ToolStripDDBMove_DropDownClosed(object sender, EventArgs e)

@@ -363,7 +363,8 @@ namespace PDFMover
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (msg.Msg == WM_KEYDOWN)
+            // Tasten mit Alt kommen als WM_SYSKEYDOWN (0x104).
+            if (msg.Msg == WM_KEYDOWN || msg.Msg == 0x104)
             {
                 if (keyData == Keys.Escape && escToExit)
                 {

@@ -119,6 +119,7 @@ namespace PDFMover
                 item.Enabled = enabled;
             }
             closeDocumentXToolStripMenuItem.Visible = enabled;
+            toolStripSave.Enabled = enabled;
         }
 
         private void ShowStartPage(bool show)

@@ -267,8 +267,10 @@ public class MoverTests
             Assert.Contains("successfully", texts[0]);
             Assert.Equal("[InternetShortcut]\r\nURL=file://" + a + "\r\n", File.ReadAllText(shortcut));
 
+            // Alt+Enter comes as WM_SYSKEYDOWN
             texts = Answer(Press("OK"));
-            Ui.Item(form, "_propertiesMenuItem").PerformClick();
+            typeof(MainForm).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { Message.Create(form.Handle, 0x104, IntPtr.Zero, IntPtr.Zero), Keys.Alt | Keys.Enter });
             Assert.Contains("Pages:  1", texts[0]);
             Assert.Contains("PDF version:  1.4", texts[0]);
         });
