@@ -67,6 +67,21 @@ public class MoverTests
     }
 
     [Fact]
+    public void AutoRenameAfterMoveKeepsTheMovedFileOpen()
+    {
+        var (a, _, dest) = Folders("autorename", ("AutoRename", "true"), ("NextAfterDel", "false"));
+        Ui.WithMainForm(new[] { a }, form =>
+        {
+            Open(form);
+            Answer(Type("renamed"));
+            Destination(form, 0);
+            Assert.Equal(Path.Combine(dest, "renamed.pdf"), form.fileInfo.FullName);
+            Assert.True(File.Exists(form.fileInfo.FullName) && !File.Exists(a));
+            Assert.NotNull(Viewer(form).Document);
+        });
+    }
+
+    [Fact]
     public void ShiftCopiesAndOpensTheChosenFile()
     {
         var (a, _, dest) = Folders("copy");
