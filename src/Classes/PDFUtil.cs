@@ -118,7 +118,8 @@ namespace PDFMover.Classes
         {
             foreach (var bookmark in bookmarks)
             {
-                if (bookmark.Destination.PageIndex == pageIndex)
+                // A bookmark without a destination (a heading) points to no page.
+                if (bookmark.Destination?.PageIndex == pageIndex)
                 {
                     // The collection being enumerated is modified here inside the foreach.
                     bookmarks.Remove(bookmark);

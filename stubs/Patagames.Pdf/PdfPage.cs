@@ -141,12 +141,20 @@ namespace Patagames.Pdf.Net
             using var copy = PdfSharp.Pdf.IO.PdfReader.Open(new System.IO.MemoryStream(Document.NativeBytes()), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import);
             var pages = Document.Sharp.Pages;
             var temp = pages.Add(copy.Pages[PageIndex]);
+            var oldStates = Sharp.Elements.GetDictionary("/Resources")?.Elements.GetDictionary("/ExtGState");
             foreach (var key in new[] { "/Contents", "/Resources" })
             {
                 var item = temp.Elements[key];
                 if (item == null) Sharp.Elements.Remove(key); else Sharp.Elements[key] = item;
             }
             pages.Remove(temp);
+            // pdfium drops ExtGStates named only in a content stream it kept as it was (the overprint prefix of an earlier call).
+            if (oldStates != null)
+                foreach (var key in oldStates.Elements.Keys.ToList())
+                {
+                    var states = PageObjectHelper.SubDictionary(PageObjectHelper.SubDictionary(Sharp, "/Resources"), "/ExtGState");
+                    if (!states.Elements.ContainsKey(key)) states.Elements[key] = oldStates.Elements[key];
+                }
             if (objs.Count > 0 && objs.All(o => o.OverprintMode == OverprintModes.FPDF_OVERPRINT_ENABLED)) PageObjectHelper.AddOverprint(this, objs.All(o => o.StrokeOverprint));
             Document.MarkChanged();
         }

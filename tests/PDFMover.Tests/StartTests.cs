@@ -30,7 +30,7 @@ public class StartTests
             Ui.Pump();
             Assert.True(form.IsDisposed);
         });
-        var app = XDocument.Load(Ui.XmlPath).Root.Element(Program.appName);
+        var app = XDocument.Load(Ui.XmlPath).Root.Element(Ui.AppName);
         Assert.Equal("40,50,900,600", app.Element("Location").Value);
         Ui.WithMainForm(new string[0], form => Assert.Equal(bounds.Size, form.Size));
     }

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using PDFMover;
 
@@ -22,7 +23,10 @@ internal static class Ui
         Environment.SetEnvironmentVariable("HOME", Home);
     }
 
-    internal static string XmlPath => Program.xmlPath;
+    // Mono initialises Program (computing xmlPath) when it compiles a method that uses it: only these getters do, and
+    // they are compiled at their first call, after the static constructor has pointed the configuration folder here.
+    internal static string XmlPath { [MethodImpl(MethodImplOptions.NoInlining)] get => Program.xmlPath; }
+    internal static string AppName { [MethodImpl(MethodImplOptions.NoInlining)] get => Program.appName; }
 
     /// <summary>Removes the configuration and its backup, so the next start is a first start.</summary>
     internal static void FirstStart()
@@ -36,7 +40,7 @@ internal static class Ui
     {
         FirstStart();
         Directory.CreateDirectory(Path.GetDirectoryName(XmlPath));
-        var app = new System.Xml.Linq.XElement(Program.appName, new System.Xml.Linq.XElement("SplashScreen", "false"));
+        var app = new System.Xml.Linq.XElement(AppName, new System.Xml.Linq.XElement("SplashScreen", "false"));
         foreach (var (key, value) in settings) app.SetElementValue(key, value);
         new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("config", app)).Save(XmlPath);
     }
