@@ -356,13 +356,16 @@ namespace PDFMover
 
         #region Keys
 
+        // Tasten mit Alt kommen als WM_SYSKEYDOWN.
+        private const int WM_SYSKEYDOWN = 0x104;
+
         /// <summary>
         /// Esc ends the program when EscToExit is set; every other key runs the main menu item whose
         /// shortcut text names it (the designer sets only the texts).
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (msg.Msg == WM_KEYDOWN)
+            if (msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN)
             {
                 if (keyData == Keys.Escape && escToExit)
                 {

@@ -1,3 +1,4 @@
+using System.Reflection;
 using Patagames.Pdf.Enums;
 using Patagames.Pdf.Net;
 using Patagames.Pdf.Net.Controls.WinForms;
@@ -9,7 +10,7 @@ public class PageTests
     private static PdfViewer Viewer(MainForm form) => Ui.Get<PdfViewer>(form, "pdfViewer");
 
     private static void Set(object obj, string field, object value) =>
-        obj.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(obj, value);
+        obj.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(obj, value);
 
     /// <summary>Ui.WithMainForm; a document the test left changed closes without the question for saving.</summary>
     private static void WithForm(string[] args, Action<MainForm> test) => Ui.WithMainForm(args, form =>

@@ -122,10 +122,10 @@ internal static class Ui
 
     internal static ToolStripMenuItem Item(MainForm form, string field) => Get<ToolStripMenuItem>(form, field);
 
-    /// <summary>Sends a key to the window's command-key processing, as a key press does.</summary>
+    /// <summary>Sends a key to the window's command-key processing, as a key press does (with Alt as WM_SYSKEYDOWN).</summary>
     internal static bool Key(MainForm form, Keys keys)
     {
-        var msg = Message.Create(form.Handle, 0x100, IntPtr.Zero, IntPtr.Zero);
+        var msg = Message.Create(form.Handle, (keys & Keys.Alt) != 0 ? 0x104 : 0x100, IntPtr.Zero, IntPtr.Zero);
         var args = new object[] { msg, keys };
         return (bool)typeof(MainForm).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
     }
