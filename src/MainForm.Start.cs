@@ -357,14 +357,16 @@ namespace PDFMover
 
         #region Keys
 
+        // Tasten mit Alt kommen als WM_SYSKEYDOWN.
+        private const int WM_SYSKEYDOWN = 0x104;
+
         /// <summary>
         /// Esc ends the program when EscToExit is set; every other key runs the main menu item whose
         /// shortcut text names it (the designer sets only the texts).
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // 0x104 = WM_SYSKEYDOWN: Tasten mit Alt (Alt+P)
-            if (msg.Msg == WM_KEYDOWN || msg.Msg == 0x104)
+            if (msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN)
             {
                 if (keyData == Keys.Escape && escToExit)
                 {

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using PDFMover;
 
@@ -22,7 +23,10 @@ internal static class Ui
         Environment.SetEnvironmentVariable("HOME", Home);
     }
 
-    internal static string XmlPath => Program.xmlPath;
+    // Mono initialises Program (computing xmlPath) when it compiles a method that uses it: only these getters do, and
+    // they are compiled at their first call, after the static constructor has pointed the configuration folder here.
+    internal static string XmlPath { [MethodImpl(MethodImplOptions.NoInlining)] get => Program.xmlPath; }
+    internal static string AppName { [MethodImpl(MethodImplOptions.NoInlining)] get => Program.appName; }
 
     /// <summary>Removes the configuration and its backup, so the next start is a first start.</summary>
     internal static void FirstStart()
@@ -36,7 +40,7 @@ internal static class Ui
     {
         FirstStart();
         Directory.CreateDirectory(Path.GetDirectoryName(XmlPath));
-        var app = new System.Xml.Linq.XElement(Program.appName, new System.Xml.Linq.XElement("SplashScreen", "false"));
+        var app = new System.Xml.Linq.XElement(AppName, new System.Xml.Linq.XElement("SplashScreen", "false"));
         foreach (var (key, value) in settings) app.SetElementValue(key, value);
         new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("config", app)).Save(XmlPath);
     }
@@ -118,10 +122,10 @@ internal static class Ui
 
     internal static ToolStripMenuItem Item(MainForm form, string field) => Get<ToolStripMenuItem>(form, field);
 
-    /// <summary>Sends a key to the window's command-key processing, as a key press does.</summary>
+    /// <summary>Sends a key to the window's command-key processing, as a key press does (with Alt as WM_SYSKEYDOWN).</summary>
     internal static bool Key(MainForm form, Keys keys)
     {
-        var msg = Message.Create(form.Handle, 0x100, IntPtr.Zero, IntPtr.Zero);
+        var msg = Message.Create(form.Handle, (keys & Keys.Alt) != 0 ? 0x104 : 0x100, IntPtr.Zero, IntPtr.Zero);
         var args = new object[] { msg, keys };
         return (bool)typeof(MainForm).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
     }
