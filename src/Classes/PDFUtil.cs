@@ -6,6 +6,7 @@ using Patagames.Pdf.Net.BasicTypes;
 using Patagames.Pdf.Net.Controls.WinForms;
 using System.Drawing.Imaging;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using static Patagames.Pdf.Pdfium;
 
 namespace PDFMover.Classes
@@ -192,19 +193,21 @@ namespace PDFMover.Classes
         }
 
         /// <summary>
-        /// Renders each page at 96 dpi on a white background. The first page creates the TIFF file
+        /// Renders each page at the scan resolution (MainForm.SannedImageDPI, which the OCR is told
+        /// as the images' resolution) on a white background. The first page creates the TIFF file
         /// and later pages are appended as frames. Returns false only when the document has no
         /// pages.
         /// </summary>
         internal static bool SavePdfAsTiff(PdfDocument doc, string tiffPath)
         {
             Image tiff = null;
-            int dpi = 96;
+            // At 96 dpi the OCR, told 300 dpi, made the searchable PDF's pages a third of their size.
+            int dpi = MainForm.SannedImageDPI;
 
             foreach (PdfPage page in doc.Pages)
             {
-                // PDF units are 1/72 inch, so a 612x792 pt Letter page becomes 816x1056 pixels at
-                // 96 dpi.
+                // PDF units are 1/72 inch, so a 612x792 pt Letter page becomes 2550x3300 pixels at
+                // 300 dpi.
                 int width = (int)(page.Width / 72d * dpi);
                 int height = (int)(page.Height / 72d * dpi);
 
@@ -224,7 +227,7 @@ namespace PDFMover.Classes
                     else
                     {
                         // Save additional pages into the multi-page TIFF
-                        AddFrameToTiff(tiff, pdfBitmap.Image);
+                        AddFrameToTiff(tiff, pdfBitmap.Image, tiffPath);
                     }
                 }
 
@@ -272,7 +275,7 @@ namespace PDFMover.Classes
         /// <summary>
         /// Appends one page as a new frame of the TIFF that CreateTiffFromBitmap started.
         /// </summary>
-        private static void AddFrameToTiff(Image tiff, Image bitmap)
+        private static void AddFrameToTiff(Image tiff, Image bitmap, string pathToTiff)
         {
             EncoderParameters ep = new EncoderParameters(3);
             EncoderParameter evFrame = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
@@ -281,7 +284,45 @@ namespace PDFMover.Classes
             ep.Param[0] = evCompression;
             ep.Param[1] = evFrame;
             ep.Param[2] = evQuality;
-            tiff.SaveAdd(bitmap, ep);
+            try
+            {
+                tiff.SaveAdd(bitmap, ep);
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's GDI+ (libgdiplus) has no multi-frame TIFF encoder: Leptonica appends the page to the file.
+                AppendTiffPage(pathToTiff, bitmap);
+            }
+        }
+
+        [DllImport("liblept.so.5")]
+        private static extern IntPtr pixReadMem(byte[] data, UIntPtr size);
+
+        [DllImport("liblept.so.5")]
+        private static extern int pixWriteTiff(string filename, IntPtr pix, int comptype, string modestring);
+
+        [DllImport("liblept.so.5")]
+        private static extern void pixDestroy(ref IntPtr pix);
+
+        /// <summary>
+        /// Appends the image as a new LZW-compressed page to the TIFF file (Leptonica's append mode).
+        /// </summary>
+        private static void AppendTiffPage(string pathToTiff, Image bitmap)
+        {
+            using MemoryStream memoryStream = new MemoryStream();
+            bitmap.Save(memoryStream, ImageFormat.Png);
+            byte[] data = memoryStream.ToArray();
+            IntPtr pix = pixReadMem(data, (UIntPtr)data.Length);
+            try
+            {
+                // 9 = IFF_TIFF_LZW
+                if (pix == IntPtr.Zero || pixWriteTiff(pathToTiff, pix, 9, "a") != 0)
+                    throw new IOException("The page could not be added to " + pathToTiff);
+            }
+            finally
+            {
+                if (pix != IntPtr.Zero) pixDestroy(ref pix);
+            }
         }
 
         /// <summary>
@@ -293,7 +334,14 @@ namespace PDFMover.Classes
             EncoderParameter evFlush = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
             EncoderParameters ep = new EncoderParameters(1);
             ep.Param[0] = evFlush;
-            tiff.SaveAdd(ep);
+            try
+            {
+                tiff.SaveAdd(ep);
+            }
+            catch (NotImplementedException)
+            {
+                // Mono: the pages were appended to the file one by one (AppendTiffPage), nothing is pending.
+            }
         }
 
         /// <summary>
