@@ -145,6 +145,7 @@ namespace PDFMover.Classes
                     {
                         using (PdfImageObject imageObj = (obj as PdfImageObject))
                         {
+                            int width = imageObj.Bitmap.Width, height = imageObj.Bitmap.Height;
                             using (PdfBitmap bmp = new PdfBitmap(imageObj.Bitmap.Width / 2, imageObj.Bitmap.Height / 2, true))
                             {
                                 using (var gp = Graphics.FromImage(bmp.Image))
@@ -152,21 +153,32 @@ namespace PDFMover.Classes
                                     gp.DrawImage(imageObj.Bitmap.Image, 0, 0, imageObj.Bitmap.Width / 2, imageObj.Bitmap.Height / 2);
                                 }
                                 imageObj.Bitmap = bmp;
+                                var resource = page.Dictionary["Resources"].As<PdfTypeDictionary>(true);
+                                var xobject = resource["XObject"].As<PdfTypeDictionary>(true);
+                                List<string> names = xobject.Keys.ToList();
                                 // Writes the resized bitmap back into the image object's stream so
                                 // the change becomes part of the page content.
                                 FPDFImageObj_GenerateStream(imageObj.Handle, page.Handle);
-                                var resource = page.Dictionary["Resources"].As<PdfTypeDictionary>(true);
-                                var xobject = resource["XObject"].As<PdfTypeDictionary>(true);
-                                // Renames the XObject resource from FXX1 to Im1. This relies on
-                                // the regenerated image being stored under the key FXX1; if that
-                                // key is absent the indexer lookup fails.
-                                xobject["Im1"] = xobject["FXX1"].Clone();
-                                xobject.Remove("FXX1");
+                                // The regenerated image (FXX1 or the next free FXX name) takes the name the
+                                // content draws the old image by: Im1 in Tesseract's PDFs, else the name of
+                                // the image of the old size. (A fixed FXX1 -> Im1 fitted Tesseract's PDFs only:
+                                // elsewhere the image stayed as it was and the file grew.)
+                                string generated = xobject.Keys.Except(names).FirstOrDefault() ?? "FXX1";
+                                string drawn = names.FirstOrDefault(name => IsImageOfSize(xobject[name], width, height)) ?? "Im1";
+                                xobject[drawn] = xobject[generated].Clone();
+                                xobject.Remove(generated);
                             }
                         }
                     }
                 }
             }
+        }
+
+        private static bool IsImageOfSize(PdfTypeBase xobject, int width, int height)
+        {
+            PdfTypeDictionary dict = xobject.As<PdfTypeStream>(true)?.Dictionary;
+            return dict != null && dict.ContainsKey("Width") && dict.ContainsKey("Height")
+                && dict["Width"].As<PdfTypeNumber>(true)?.IntValue == width && dict["Height"].As<PdfTypeNumber>(true)?.IntValue == height;
         }
 
         /// <summary>
