@@ -138,8 +138,10 @@ namespace PDFMover
                             {
                                 // Re-encodes only the frame picked by SelectActiveFrame as a
                                 // single-page TIFF in memory. This lets Leptonica read one frame
-                                // at a time from bytes instead of from the GDI+ Image.
-                                multiTiffImg.Save(stream, System.Drawing.Imaging.ImageFormat.Tiff);
+                                // at a time from bytes instead of from the GDI+ Image. Mono's GDI+
+                                // writes every frame of the image, so a copy of the frame is saved.
+                                using Bitmap frame = new Bitmap(multiTiffImg);
+                                frame.Save(stream, System.Drawing.Imaging.ImageFormat.Tiff);
                                 pixelData = stream.ToArray();
                             }
                             using Pix img = Pix.LoadTiffFromMemory(pixelData);
