@@ -57,7 +57,7 @@ public class SecurityTests
         return Text(doc);
     }
 
-    /// <summary>Opens the file, runs Optimize PDF and answers OptimizeForm with answer; returns the form's messages.</summary>
+    /// <summary>Runs Optimize PDF on the open document and answers OptimizeForm with answer; returns the form's messages.</summary>
     private static string Optimize(MainForm form, Func<Form, bool> answer)
     {
         string log = null;
@@ -201,7 +201,7 @@ public class SecurityTests
             Ui.Item(form, "_closeMenuItem").PerformClick();
         });
         Assert.Throws<InvalidPasswordException>(() => PdfDocument.Load(file));
-        Assert.Contains("Page 2", Text(PdfDocument.Load(file, "Geheim42")));
+        using (PdfDocument encrypted = PdfDocument.Load(file, "Geheim42")) Assert.Contains("Page 2", Text(encrypted));
 
         string question = null;
         Ui.WithMainForm(new[] { file }, form =>
