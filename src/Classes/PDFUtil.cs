@@ -6,6 +6,7 @@ using Patagames.Pdf.Net.BasicTypes;
 using Patagames.Pdf.Net.Controls.WinForms;
 using System.Drawing.Imaging;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using static Patagames.Pdf.Pdfium;
 
 namespace PDFMover.Classes
@@ -145,6 +146,7 @@ namespace PDFMover.Classes
                     {
                         using (PdfImageObject imageObj = (obj as PdfImageObject))
                         {
+                            int width = imageObj.Bitmap.Width, height = imageObj.Bitmap.Height;
                             using (PdfBitmap bmp = new PdfBitmap(imageObj.Bitmap.Width / 2, imageObj.Bitmap.Height / 2, true))
                             {
                                 using (var gp = Graphics.FromImage(bmp.Image))
@@ -152,21 +154,32 @@ namespace PDFMover.Classes
                                     gp.DrawImage(imageObj.Bitmap.Image, 0, 0, imageObj.Bitmap.Width / 2, imageObj.Bitmap.Height / 2);
                                 }
                                 imageObj.Bitmap = bmp;
+                                var resource = page.Dictionary["Resources"].As<PdfTypeDictionary>(true);
+                                var xobject = resource["XObject"].As<PdfTypeDictionary>(true);
+                                List<string> names = xobject.Keys.ToList();
                                 // Writes the resized bitmap back into the image object's stream so
                                 // the change becomes part of the page content.
                                 FPDFImageObj_GenerateStream(imageObj.Handle, page.Handle);
-                                var resource = page.Dictionary["Resources"].As<PdfTypeDictionary>(true);
-                                var xobject = resource["XObject"].As<PdfTypeDictionary>(true);
-                                // Renames the XObject resource from FXX1 to Im1. This relies on
-                                // the regenerated image being stored under the key FXX1; if that
-                                // key is absent the indexer lookup fails.
-                                xobject["Im1"] = xobject["FXX1"].Clone();
-                                xobject.Remove("FXX1");
+                                // The regenerated image (FXX1 or the next free FXX name) takes the name the
+                                // content draws the old image by: Im1 in Tesseract's PDFs, else the name of
+                                // the image of the old size. (A fixed FXX1 -> Im1 fitted Tesseract's PDFs only:
+                                // elsewhere the image stayed as it was and the file grew.)
+                                string generated = xobject.Keys.Except(names).FirstOrDefault() ?? "FXX1";
+                                string drawn = names.FirstOrDefault(name => IsImageOfSize(xobject[name], width, height)) ?? "Im1";
+                                xobject[drawn] = xobject[generated].Clone();
+                                xobject.Remove(generated);
                             }
                         }
                     }
                 }
             }
+        }
+
+        private static bool IsImageOfSize(PdfTypeBase xobject, int width, int height)
+        {
+            PdfTypeDictionary dict = xobject.As<PdfTypeStream>(true)?.Dictionary;
+            return dict != null && dict.ContainsKey("Width") && dict.ContainsKey("Height")
+                && dict["Width"].As<PdfTypeNumber>(true)?.IntValue == width && dict["Height"].As<PdfTypeNumber>(true)?.IntValue == height;
         }
 
         /// <summary>
@@ -193,19 +206,21 @@ namespace PDFMover.Classes
         }
 
         /// <summary>
-        /// Renders each page at 96 dpi on a white background. The first page creates the TIFF file
+        /// Renders each page at the scan resolution (MainForm.SannedImageDPI, which the OCR is told
+        /// as the images' resolution) on a white background. The first page creates the TIFF file
         /// and later pages are appended as frames. Returns false only when the document has no
         /// pages.
         /// </summary>
         internal static bool SavePdfAsTiff(PdfDocument doc, string tiffPath)
         {
             Image tiff = null;
-            int dpi = 96;
+            // At 96 dpi the OCR, told 300 dpi, made the searchable PDF's pages a third of their size.
+            int dpi = MainForm.SannedImageDPI;
 
             foreach (PdfPage page in doc.Pages)
             {
-                // PDF units are 1/72 inch, so a 612x792 pt Letter page becomes 816x1056 pixels at
-                // 96 dpi.
+                // PDF units are 1/72 inch, so a 612x792 pt Letter page becomes 2550x3300 pixels at
+                // 300 dpi.
                 int width = (int)(page.Width / 72d * dpi);
                 int height = (int)(page.Height / 72d * dpi);
 
@@ -225,7 +240,7 @@ namespace PDFMover.Classes
                     else
                     {
                         // Save additional pages into the multi-page TIFF
-                        AddFrameToTiff(tiff, pdfBitmap.Image);
+                        AddFrameToTiff(tiff, pdfBitmap.Image, tiffPath);
                     }
                 }
 
@@ -273,7 +288,7 @@ namespace PDFMover.Classes
         /// <summary>
         /// Appends one page as a new frame of the TIFF that CreateTiffFromBitmap started.
         /// </summary>
-        private static void AddFrameToTiff(Image tiff, Image bitmap)
+        private static void AddFrameToTiff(Image tiff, Image bitmap, string pathToTiff)
         {
             EncoderParameters ep = new EncoderParameters(3);
             EncoderParameter evFrame = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
@@ -282,7 +297,45 @@ namespace PDFMover.Classes
             ep.Param[0] = evCompression;
             ep.Param[1] = evFrame;
             ep.Param[2] = evQuality;
-            tiff.SaveAdd(bitmap, ep);
+            try
+            {
+                tiff.SaveAdd(bitmap, ep);
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's GDI+ (libgdiplus) has no multi-frame TIFF encoder: Leptonica appends the page to the file.
+                AppendTiffPage(pathToTiff, bitmap);
+            }
+        }
+
+        [DllImport("liblept.so.5")]
+        private static extern IntPtr pixReadMem(byte[] data, UIntPtr size);
+
+        [DllImport("liblept.so.5")]
+        private static extern int pixWriteTiff(string filename, IntPtr pix, int comptype, string modestring);
+
+        [DllImport("liblept.so.5")]
+        private static extern void pixDestroy(ref IntPtr pix);
+
+        /// <summary>
+        /// Appends the image as a new LZW-compressed page to the TIFF file (Leptonica's append mode).
+        /// </summary>
+        private static void AppendTiffPage(string pathToTiff, Image bitmap)
+        {
+            using MemoryStream memoryStream = new MemoryStream();
+            bitmap.Save(memoryStream, ImageFormat.Png);
+            byte[] data = memoryStream.ToArray();
+            IntPtr pix = pixReadMem(data, (UIntPtr)data.Length);
+            try
+            {
+                // 9 = IFF_TIFF_LZW
+                if (pix == IntPtr.Zero || pixWriteTiff(pathToTiff, pix, 9, "a") != 0)
+                    throw new IOException("The page could not be added to " + pathToTiff);
+            }
+            finally
+            {
+                if (pix != IntPtr.Zero) pixDestroy(ref pix);
+            }
         }
 
         /// <summary>
@@ -294,7 +347,14 @@ namespace PDFMover.Classes
             EncoderParameter evFlush = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.Flush);
             EncoderParameters ep = new EncoderParameters(1);
             ep.Param[0] = evFlush;
-            tiff.SaveAdd(ep);
+            try
+            {
+                tiff.SaveAdd(ep);
+            }
+            catch (NotImplementedException)
+            {
+                // Mono: the pages were appended to the file one by one (AppendTiffPage), nothing is pending.
+            }
         }
 
         /// <summary>
