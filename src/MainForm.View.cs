@@ -314,6 +314,7 @@ namespace PDFMover
         private void PdfViewer_KeyDown(object sender, KeyEventArgs e)
         {
             downShift = e.Shift;
+            if (ViewerShortcut(e.KeyData)) e.Handled = e.SuppressKeyPress = true;
         }
 
         private void PdfViewer_KeyUp(object sender, KeyEventArgs e)

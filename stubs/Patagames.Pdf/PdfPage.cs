@@ -187,6 +187,33 @@ namespace Patagames.Pdf.Net
         }
 
         public PdfFind Find(string text, FindFlags flags, int startIndex) => new PdfFind(page, text, flags, startIndex);
+
+        /// <summary>The text of a run of characters and its boxes (page points), merged per line.</summary>
+        public PdfTextInfo GetTextInfo(int index, int count)
+        {
+            var rects = new List<FS_RECTF>();
+            int end = Math.Min(index + count, CountChars);
+            FS_RECTF cur = default;
+            bool open = false;
+            for (int i = Math.Max(0, index); i < end; i++)
+            {
+                var r = GetCharBox(i);
+                if (r.right <= r.left || r.top <= r.bottom) continue;
+                float overlap = Math.Min(cur.top, r.top) - Math.Max(cur.bottom, r.bottom);
+                if (open && r.left >= cur.left - 1 && overlap > 0.5f * Math.Min(cur.Height, r.Height))
+                    cur = new FS_RECTF(Math.Min(cur.left, r.left), Math.Max(cur.top, r.top), Math.Max(cur.right, r.right), Math.Min(cur.bottom, r.bottom));
+                else { if (open) rects.Add(cur); cur = r; open = true; }
+            }
+            if (open) rects.Add(cur);
+            return new PdfTextInfo(GetText(index, count), rects);
+        }
+    }
+
+    public class PdfTextInfo
+    {
+        internal PdfTextInfo(string text, IList<FS_RECTF> rects) { Text = text; Rects = rects; }
+        public string Text { get; }
+        public IList<FS_RECTF> Rects { get; }
     }
 
     /// <summary>A running search on one page.</summary>

@@ -503,23 +503,7 @@ namespace Patagames.Pdf.Net.Controls.WinForms
 
         /// <summary>Boxes (page points; Y is the lower edge) of a run of characters, merged per line.</summary>
         static List<RectangleF> TextRects(PdfPage page, int start, int count)
-        {
-            var list = new List<RectangleF>();
-            var text = page.Text;
-            int end = Math.Min(start + count, text.CountChars);
-            RectangleF cur = RectangleF.Empty;
-            for (int i = Math.Max(0, start); i < end; i++)
-            {
-                var b = text.GetCharBox(i);
-                if (b.right <= b.left || b.top <= b.bottom) continue;
-                var r = RectangleF.FromLTRB(b.left, b.bottom, b.right, b.top);
-                float overlap = Math.Min(cur.Bottom, r.Bottom) - Math.Max(cur.Top, r.Top);
-                if (!cur.IsEmpty && r.Left >= cur.Left - 1 && overlap > 0.5f * Math.Min(cur.Height, r.Height)) cur = RectangleF.Union(cur, r);
-                else { if (!cur.IsEmpty) list.Add(cur); cur = r; }
-            }
-            if (!cur.IsEmpty) list.Add(cur);
-            return list;
-        }
+            => page.Text.GetTextInfo(start, count).Rects.Select(r => RectangleF.FromLTRB(r.left, r.bottom, r.right, r.top)).ToList();
         #endregion
 
         #region Painting
@@ -564,7 +548,8 @@ namespace Patagames.Pdf.Net.Controls.WinForms
                     var region = (long)r.Width * r.Height <= 4_000_000 ? whole : Rectangle.Intersect(Rectangle.Inflate(need, 256, 256), whole);
                     var bmp = new PdfBitmap(region.Width, region.Height, true);
                     bmp.FillRect(0, 0, region.Width, region.Height, new FS_COLOR(_pageBackColor.ToArgb()));
-                    page.Render(bmp, -region.X, -region.Y, r.Width, r.Height, PageRotate.Normal, _renderFlags);
+                    // annotations are always drawn (the SDK draws them with its forms layer)
+                    page.Render(bmp, -region.X, -region.Y, r.Width, r.Height, PageRotate.Normal, _renderFlags | RenderFlags.FPDF_ANNOT);
                     _cache[index] = c = new CachedPage { PageSize = r.Size, Region = region, Bitmap = bmp };
                 }
                 g.DrawImage(c.Bitmap.Image, new Rectangle(r.X + need.X, r.Y + need.Y, need.Width, need.Height),
@@ -639,14 +624,24 @@ namespace Patagames.Pdf.Net.Controls.WinForms
             }
         }
 
+        /// <summary>First and last selected character (page order); all -1 without a selection.</summary>
+        public SelectInfo SelectInfo
+        {
+            get
+            {
+                if (_selStart == null || _selEnd == null) return new SelectInfo { StartPage = -1, StartIndex = -1, EndPage = -1, EndIndex = -1 };
+                var a = _selStart.Value; var b = _selEnd.Value;
+                if (a.Page > b.Page || a.Page == b.Page && a.Char > b.Char) (a, b) = (b, a);
+                return new SelectInfo { StartPage = a.Page, StartIndex = a.Char, EndPage = b.Page, EndIndex = b.Char };
+            }
+        }
+
         /// <summary>The selected characters of a page (Count 0 if none).</summary>
         (int Start, int Count) SelectionRange(int page)
         {
-            if (_selStart == null || _selEnd == null) return (0, 0);
-            var a = _selStart.Value; var b = _selEnd.Value;
-            if (a.Page > b.Page || a.Page == b.Page && a.Char > b.Char) (a, b) = (b, a);
-            if (page < a.Page || page > b.Page) return (0, 0);
-            int start = page == a.Page ? a.Char : 0, end = page == b.Page ? b.Char : _doc.Pages[page].Text.CountChars - 1;
+            var s = SelectInfo;
+            if (s.StartPage < 0 || page < s.StartPage || page > s.EndPage) return (0, 0);
+            int start = page == s.StartPage ? s.StartIndex : 0, end = page == s.EndPage ? s.EndIndex : _doc.Pages[page].Text.CountChars - 1;
             return (start, end - start + 1);
         }
 
@@ -727,7 +722,7 @@ namespace Patagames.Pdf.Net.Controls.WinForms
             {
                 if (!_dragging && (Math.Abs(e.X - _downPoint.X) > 3 || Math.Abs(e.Y - _downPoint.Y) > 3)) _dragging = true;
                 if (_panning) SetScroll(_panStart.X - (e.X - _downPoint.X), _panStart.Y - (e.Y - _downPoint.Y));
-                else if (_dragging)
+                else if (_dragging && MouseMode != MouseModes.None)
                 {
                     if (e.Y < 0 || e.Y > _vh) SetScroll(ScrollX, ScrollY + (e.Y < 0 ? e.Y : e.Y - _vh));
                     var end = CharAt(e.Location, 16);
@@ -768,7 +763,8 @@ namespace Patagames.Pdf.Net.Controls.WinForms
             {
                 if (link.Destination != null && link.Destination.PageIndex >= 0) ScrollToPage(link.Destination.PageIndex);
                 else if (!string.IsNullOrEmpty(link.Uri))
-                    try { Process.Start(link.Uri); }
+                    // Mono's shell execute does not hand web addresses on; xdg-open does on Linux
+                    try { Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + link.Uri + "\"") : new ProcessStartInfo(link.Uri)); }
                     catch (Win32Exception ex) { Trace.WriteLine("PdfViewer: cannot open " + link.Uri + ": " + ex.Message); }
             }
             AfterLinkClicked?.Invoke(this, args);

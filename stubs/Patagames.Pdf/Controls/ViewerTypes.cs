@@ -11,6 +11,9 @@ namespace Patagames.Pdf.Net.Controls.WinForms
 
     /// <summary>What dragging with the left mouse button does.</summary>
     public enum MouseModes { Default, SelectTextTool, None, PanTool }
+
+    /// <summary>The selected text: first and last page and character index (inclusive).</summary>
+    public struct SelectInfo { public int StartPage, StartIndex, EndPage, EndIndex; }
 }
 
 namespace Patagames.Pdf.Net.EventArguments
