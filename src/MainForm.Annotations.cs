@@ -47,7 +47,7 @@ namespace PDFMover
         private void PdfViewer_AfterLinkClicked(object sender, PdfViewer.LinkArgs e)
         {
             // an der neuen Stelle gilt der Tooltip des Links nicht mehr
-            linkToolTip.SetToolTip(pdfViewer, null);
+            linkToolTip.Tag = null;
         }
 
         private string LinkToolTipText(Point location)
@@ -347,8 +347,14 @@ namespace PDFMover
             }
             if (e.Button != MouseButtons.None) return;
 
+            // Ziel eines Links als Tooltip (Tag: der gezeigte Text)
             string linkText = LinkToolTipText(e.Location);
-            if ((linkToolTip.GetToolTip(pdfViewer) ?? string.Empty) != linkText) linkToolTip.SetToolTip(pdfViewer, linkText);
+            if (linkText != (linkToolTip.Tag as string ?? string.Empty))
+            {
+                linkToolTip.Tag = linkText;
+                if (linkText.Length > 0) linkToolTip.Show(linkText, pdfViewer, e.X + 12, e.Y + 16);
+                else linkToolTip.Hide(pdfViewer);
+            }
 
             PointF pagePt = pdfViewer.PointToPage(e.Location, out int index);
             PdfPage page = index >= 0 ? pdfViewer.Document.Pages[index] : null;
@@ -448,13 +454,18 @@ namespace PDFMover
             }
             else
             {
-                SaveImageAsPng(bitmap.Image, Path.GetFileNameWithoutExtension(fileInfo.Name) + "_" + (_snapshotPageIndex + 1));
+                SaveImageAsPng(bitmap.Image, (_snapshotPageIndex + 1).ToString());
             }
         }
 
-        private void SaveImageAsPng(Image image, string fileName)
+        // Vorschlag: Name des Dokuments mit Zusatz, in seinem Ordner
+        private void SaveImageAsPng(Image image, string suffix)
         {
-            using SaveFileDialog dialog = new() { Title = lngSaveAsPNGFile, Filter = "PNG|*.png", DefaultExt = "png", FileName = fileName, InitialDirectory = fileInfo.DirectoryName };
+            using SaveFileDialog dialog = new()
+            {
+                Title = lngSaveAsPNGFile, Filter = "PNG|*.png", DefaultExt = "png",
+                FileName = Path.GetFileNameWithoutExtension(fileInfo?.Name ?? appName) + "_" + suffix, InitialDirectory = fileInfo?.DirectoryName ?? string.Empty,
+            };
             if (dialog.ShowDialog(this) != DialogResult.OK) return;
             try
             {
@@ -473,7 +484,7 @@ namespace PDFMover
 
         private void ImageSaveContextMenuItem_Click(object sender, EventArgs e)
         {
-            if (currentImageObject != null) SaveImageAsPng(currentImageObject.Bitmap.Image, Path.GetFileNameWithoutExtension(fileInfo.Name) + "_image");
+            if (currentImageObject != null) SaveImageAsPng(currentImageObject.Bitmap.Image, "image");
         }
 
         #endregion

@@ -58,7 +58,7 @@ public class TextTests
     /// <summary>Client point of a point on page 1.</summary>
     private static Point At(MainForm form, float x, float y) => Viewer(form).PageToClient(0, new PointF(x, y));
 
-    private static MouseEventArgs Mouse(Point p, MouseButtons button = MouseButtons.Left) => new(button, 1, p.X, p.Y, 0);
+    private static MouseEventArgs Mouse(Point p) => new(MouseButtons.Left, 1, p.X, p.Y, 0);
 
     /// <summary>Puts the mouse on a point of page 1 and prepares the context menu there, as opening it does.</summary>
     private static void MenuAt(MainForm form, float x, float y)
