@@ -242,6 +242,7 @@ public class TextTests
         Ui.WithMainForm(new[] { file }, form =>
         {
             Open(form);
+            Ui.OnDialog(dialog => Ui.Press(dialog, "Don't save"));
             Annotate(form);
             var strikeout = Viewer(form).Document.Pages[0].Annots.OfType<PdfStrikeoutAnnotation>().Single().Rectangle;
             MenuAt(form, strikeout.left + 2, strikeout.top + 5);
@@ -259,7 +260,6 @@ public class TextTests
             Assert.True(Ui.Key(form, Keys.Control | Keys.Z));
             Assert.Contains("(5)", question);
             Assert.Equal("Link,Link", Kinds(form));
-            Ui.OnDialog(dialog => Ui.Press(dialog, "Don't save"));
         });
     }
 
