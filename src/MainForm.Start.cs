@@ -171,6 +171,11 @@ namespace PDFMover
             SetConfigValue(termDistance, splitterDistance.ToString());
             SetConfigValue(termZoomValue, zoomIndex.ToString());
             SetConfigValue(termViewModeSelection, viewModeIndex.ToString());
+            SetConfigValue(termScanDeviceID, scannerDeviceID);
+            SetConfigValue(termScanResolution, scannerRBResolution.ToString());
+            SetConfigValue(termScanBrightness, scanBrightness.ToString());
+            SetConfigValue(termPapersizeIndex, paperSizeIndex.ToString());
+            SetConfigValue(termTesseractLanguage, tesseractLanguage);
             SetConfigList("FavoriteDef", maxFavorite, favoriteList);
             SetConfigList("FolderDef", maxFolder, folderList);
             SetConfigList("FileDef", maxFiles, fileList);
@@ -258,6 +263,7 @@ namespace PDFMover
             if (!File.Exists(xmlPath)) SaveConfig();
             if (fileInfo == null || !OpenDocument(fileInfo.FullName)) ShowStartPage(true);
             firstRun = false;
+            if (scanNewDocArgument) ScannerMenuItem_Click(this, EventArgs.Empty);
         }
 
         private void MDIForm_FormClosing(object sender, FormClosingEventArgs e)

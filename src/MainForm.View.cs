@@ -102,7 +102,7 @@ namespace PDFMover
             SetDocumentControls(true);
             ShowStartPage(false);
             pdfViewer.Focus();
-            AddToFileList(fileInfo.FullName);
+            if (fileInfo.FullName != newUntitled) AddToFileList(fileInfo.FullName);
             PdfViewer_CurrentPageChanged(pdfViewer, EventArgs.Empty);
         }
 
@@ -187,9 +187,11 @@ namespace PDFMover
 
         /// <summary>
         /// Writes the document with its changes into the file (through a temporary file, because the open file is its source).
+        /// An untitled document asks for its file first.
         /// </summary>
         private bool SaveDocument(string path)
         {
+            if (path == newUntitled) return SaveUntitledDocument();
             PdfDocument document = pdfViewer.Document;
             document.Password = passwordProtected && !removeSecurity ? passwordPhrase : null;
             try

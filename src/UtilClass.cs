@@ -136,10 +136,11 @@ namespace PDFMover
                             byte[] pixelData = null;
                             using (var stream = new MemoryStream())
                             {
-                                // Re-encodes only the frame picked by SelectActiveFrame as a
-                                // single-page TIFF in memory. This lets Leptonica read one frame
-                                // at a time from bytes instead of from the GDI+ Image.
-                                multiTiffImg.Save(stream, System.Drawing.Imaging.ImageFormat.Tiff);
+                                // Re-encodes only the frame picked by SelectActiveFrame, copied
+                                // into a new Bitmap (saving the frame itself crashes libgdiplus),
+                                // as a single-page TIFF in memory. This lets Leptonica read one
+                                // frame at a time from bytes instead of from the GDI+ Image.
+                                using (Bitmap frame = new(multiTiffImg)) frame.Save(stream, System.Drawing.Imaging.ImageFormat.Tiff);
                                 pixelData = stream.ToArray();
                             }
                             using Pix img = Pix.LoadTiffFromMemory(pixelData);

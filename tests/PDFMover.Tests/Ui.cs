@@ -20,6 +20,8 @@ internal static class Ui
         Directory.CreateDirectory(Home);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
         Environment.SetEnvironmentVariable("HOME", Home);
+        // Mono's registry for the machine (HKEY_LOCAL_MACHINE) also lies in the test's folder.
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Home, "registry"));
     }
 
     internal static string XmlPath => Program.xmlPath;
