@@ -97,15 +97,15 @@ namespace PDFMover
         /// </summary>
         private void ScanNewDocument(DeviceInfo scanner, int dpi, Tuple<double, double, string> papersize, string language)
         {
-            string title = Text;
+            string title = Text, waiting = null;
             Cursor = Cursors.WaitCursor;
             try
             {
-                Text = lngAcquiringData + " - " + appName;
+                Text = waiting = lngAcquiringData + " - " + appName;
                 List<ImageFile> pages = AcquirePages(scanner, ref dpi, out bool blackWhite);
                 if (pages.Count == 0) return;
 
-                Text = lngPleaseWait + " - " + appName;
+                Text = waiting = lngPleaseWait + " - " + appName;
                 using PdfDocument document = ScannedDocument(pages, dpi, blackWhite, papersize, language);
                 if (!CloseDocument()) return;
                 newUntitled = Path.Combine(Path.GetTempPath(), lngUntitled + ".pdf");
@@ -120,7 +120,7 @@ namespace PDFMover
             finally
             {
                 Cursor = Cursors.Default;
-                if (pdfViewer.Document == null) Text = title;
+                if (Text == waiting) Text = title;
             }
         }
 

@@ -631,7 +631,7 @@ namespace PDFMover
             Marshal.Copy(source: bmpData.Scan0, destination: rgbValues, startIndex: 0, length: rgbValues.Length);
             bmp.UnlockBits(bmpData);
 
-            return !rgbValues.Where((v, i) => i % bmpData.Stride < bmp.Width && v != rgbValues[0]).Any();
+            return !rgbValues.Where((v, i) => i % bmpData.Stride < bmp.Width * 3 && v != rgbValues[0]).Any();
         }
         /// <summary>
         /// check if the current use has write permissions on the provided Destination Folder

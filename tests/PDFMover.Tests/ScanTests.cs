@@ -21,7 +21,8 @@ public class ScanTests
             {
                 g.Clear(Color.White);
                 using var font = new Font("DejaVu Serif", 40, GraphicsUnit.Pixel);
-                if (texts[i] != null) g.DrawString(texts[i], font, Brushes.Black, new RectangleF(100, 150, 1040, 600));
+                // right-aligned: a short line lies in the right two thirds of the page only
+                if (texts[i] != null) g.DrawString(texts[i], font, Brushes.Black, new RectangleF(100, 150, 1040, 600), new StringFormat { Alignment = StringAlignment.Far });
             }
             bitmap.Save(Path.Combine(folder, "page" + i + ".png"), System.Drawing.Imaging.ImageFormat.Png);
         }
