@@ -107,7 +107,7 @@ public class ScanTests
             return Ui.Press(dialog, "OK");
         });
         using (PdfDocument doc = PdfDocument.Load(saved)) Assert.Equal(2, doc.Pages.Count);
-        Assert.Equal("0", System.Xml.Linq.XDocument.Load(Ui.XmlPath).Root.Element(Program.appName).Element("PapersizeIndex").Value);
+        Assert.Equal("0", System.Xml.Linq.XDocument.Load(Ui.XmlPath).Descendants("PapersizeIndex").Single().Value);
 
         string preset = null;
         Ui.WithMainForm(new string[0], form =>
