@@ -102,7 +102,7 @@ namespace PDFMover
             SetDocumentControls(true);
             ShowStartPage(false);
             pdfViewer.Focus();
-            AddToFileList(fileInfo.FullName);
+            if (fileInfo.FullName != newUntitled) AddToFileList(fileInfo.FullName);
             PdfViewer_CurrentPageChanged(pdfViewer, EventArgs.Empty);
         }
 
@@ -188,10 +188,12 @@ namespace PDFMover
 
         /// <summary>
         /// Writes the document with its changes into the file (through a temporary file, because the open file is its source).
-        /// A PDF/A file is warned about first, a read-only file asks to remove the write protection.
+        /// An untitled document asks for its file first; a PDF/A file is warned about first, a read-only file asks to
+        /// remove the write protection.
         /// </summary>
         private bool SaveDocument(string path)
         {
+            if (path == newUntitled) return SaveUntitledDocument();
             if (isPdfADocument && MessageBox.Show(msgAskForPdfAChange, appName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK) return false;
             bool readOnly = File.Exists(path) && (File.GetAttributes(path) & FileAttributes.ReadOnly) != 0;
             if (readOnly && MessageBox.Show(msgSavingFileReadOnly.Replace("#", Path.GetFileName(path)), appName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return false;
