@@ -188,12 +188,12 @@ namespace PDFMover
 
         /// <summary>
         /// Writes the document with its changes into the file (through a temporary file, because the open file is its source).
-        /// An untitled document asks for its file first; a PDF/A file is warned about first, a read-only file asks to
+        /// An untitled document in the temporary folder (a new scan) asks for its file first; a PDF/A file is warned about first, a read-only file asks to
         /// remove the write protection.
         /// </summary>
         private bool SaveDocument(string path)
         {
-            if (path == newUntitled) return SaveUntitledDocument();
+            if (path == newUntitled && Path.GetDirectoryName(path) + Path.DirectorySeparatorChar == Path.GetTempPath()) return SaveUntitledDocument();
             if (isPdfADocument && MessageBox.Show(msgAskForPdfAChange, appName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK) return false;
             bool readOnly = File.Exists(path) && (File.GetAttributes(path) & FileAttributes.ReadOnly) != 0;
             if (readOnly && MessageBox.Show(msgSavingFileReadOnly.Replace("#", Path.GetFileName(path)), appName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return false;
