@@ -379,6 +379,7 @@ namespace PDFMover
                     Close();
                     return true;
                 }
+                if (SidebarShortcut(keyData)) return true;
                 bool textInput = (keyData & (Keys.Control | Keys.Alt)) == Keys.None && (keyData < Keys.F1 || keyData > Keys.F24)
                     && (ActiveControl is TextBoxBase || ActiveControl?.ContainsFocus == true && FindFocusedControl(ActiveControl) is TextBoxBase);
                 // Zwei Einträge mit derselben Taste (F5, F6) wechseln sich ab: der nicht gewählte kommt zuerst.

@@ -102,6 +102,7 @@ namespace PDFMover
             SetDocumentControls(true);
             ShowStartPage(false);
             pdfViewer.Focus();
+            SidebarDocumentLoaded();
             if (fileInfo.FullName != newUntitled) AddToFileList(fileInfo.FullName);
             PdfViewer_CurrentPageChanged(pdfViewer, EventArgs.Empty);
         }
@@ -182,6 +183,7 @@ namespace PDFMover
             _toolStripPages.Text = "/ 0";
             SetDocumentControls(false);
             ShowStartPage(true);
+            SidebarDocumentClosed();
             UpdateRecentFilesMenu();
             docClosed.Set();
         }
