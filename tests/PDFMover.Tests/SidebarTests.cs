@@ -31,7 +31,7 @@ public class SidebarTests
         using var document = PdfSharp.Pdf.IO.PdfReader.Open(path, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
         PdfOutline a = document.Outlines.Add("A", document.Pages[0]);
         a.Outlines.Add("A1", document.Pages[1]);
-        a.Outlines.Add("A2", document.Pages[2]);
+        a.Outlines.Add("A2", document.Pages[2]).Outlines.Add("A2a", document.Pages[2]);
         document.Outlines.Add("B", document.Pages[3]);
         document.Outlines.Add("C", document.Pages[4]);
         document.Save(path);
@@ -114,7 +114,7 @@ public class SidebarTests
             Ui.Item(form, "_closeMenuItem").PerformClick();
             Assert.Null(Viewer(form).Document);
         });
-        Assert.Equal("A>1[A1>5 A2>0] Page 4>4 Chapter C>5", Outline(file));
+        Assert.Equal("A>1[A1>5 A2>0[A2a>3]] Page 4>4 Chapter C>5", Outline(file));
 
         // alle löschen (Umschalt+Entf), nur solange die Lesezeichen den Fokus haben
         WithForm(new[] { file }, form =>
@@ -128,5 +128,97 @@ public class SidebarTests
             Ui.Item(form, "_closeMenuItem").PerformClick();
         });
         Assert.Equal("", Outline(file));
+    }
+
+    [Fact]
+    public void BookmarkPathsFindNestedNodesAndTheirBookmarks()
+    {
+        Ui.Config();
+        string file = MakeWithOutline(Path.Combine(Pdfs.Folder("paths"), "outline.pdf"));
+        WithForm(new[] { file }, form =>
+        {
+            Assert.True(Ui.Until(() => Viewer(form).Document != null));
+            var node = (BookmarksViewerNode)Node(form, "A2a");
+            int[] path = PDFUtil.SetArrayFromBookmarksViewerNode(node);
+            Assert.Equal(new[] { 0, 1, 0, -1, -1, -1, -1, -1, -1, -1 }, path);
+            Assert.Same(node, PDFUtil.GetTreeNodeFromArray(Tree(form), path));
+            Assert.Same(node.Bookmark, PDFUtil.GetPdfBookmarkFromArray(Viewer(form).Document.Bookmarks, path));
+        });
+    }
+
+    [Fact]
+    public void OpeningShowsTheSidebarAsSidebarShowSays()
+    {
+        Ui.Config(("SidebarShow", "2"));
+        string folder = Pdfs.Folder("autoshow");
+        string plain = Pdfs.Make(Path.Combine(folder, "plain.pdf"), 2), outline = MakeWithOutline(Path.Combine(folder, "outline.pdf"));
+        WithForm(new[] { plain }, form =>
+        {
+            Assert.True(Ui.Until(() => Viewer(form).Document != null));
+            Assert.Equal("thumbViewer", Shown(form));
+            foreach ((int show, string file, string shown) in new[] { (0, outline, null), (1, plain, null), (1, outline, "bookmarksViewer"), (3, plain, "listBoxFavorites") })
+            {
+                typeof(MainForm).GetField("sidebarAutoShow", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, show);
+                Assert.True(form.OpenDocument(file));
+                Assert.Equal(shown, Shown(form));
+            }
+            // ohne Dokument bleiben nur die Favoriten
+            Ui.Item(form, "_closeMenuItem").PerformClick();
+            Assert.Equal("listBoxFavorites", Shown(form));
+            Assert.True(form.OpenDocument(outline));
+            Ui.Get<ToolStripButton>(form, "tsBookmarkButton").PerformClick();
+            Ui.Item(form, "_closeMenuItem").PerformClick();
+            Assert.Null(Shown(form));
+        });
+    }
+
+    [Fact]
+    public void SidebarShowsThumbnailsThatFollowAndSetThePage()
+    {
+        Ui.Config(("SidebarShow", "0"));
+        string file = Pdfs.Make(Path.Combine(Pdfs.Folder("thumbnails"), "five.pdf"), 5);
+        WithForm(new[] { file }, form =>
+        {
+            Assert.True(Ui.Until(() => Viewer(form).Document != null));
+            var thumbs = Ui.Get<PdfViewer>(form, "thumbViewer");
+            Assert.Null(Shown(form));
+            Assert.True(Ui.Key(form, Keys.F10));
+            Assert.Equal("thumbViewer", Shown(form));
+            Assert.Equal("Hide Sidebar", Ui.Item(form, "_sidebarToolStripMenuItem").Text.Replace("&", ""));
+            Assert.True(Ui.Get<ToolStripButton>(form, "_toolStripToggleSidebar").Checked);
+
+            Ui.Item(form, "_lastPageMenuItem").PerformClick();
+            Assert.Equal(4, thumbs.CurrentIndex);
+            thumbs.ScrollToPage(1);
+            Rectangle page = thumbs.GetPageRectangle(1);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(thumbs, new object[] { new MouseEventArgs(MouseButtons.Right, 1, page.X + 5, page.Y + 5, 0) });
+            Assert.Equal(1, Viewer(form).CurrentIndex);
+
+            // kleiner und größer: die Stufen von thumbZoomList, darüber die volle Breite
+            Ui.Item(form, "reduceToolStripMenuItem").PerformClick();
+            Ui.Get<ToolStripButton>(form, "tsbThumbnailsReduce").PerformClick();
+            Assert.Equal(0.18f, thumbs.Zoom);
+            Ui.Item(form, "enlargeToolStripMenuItem").PerformClick();
+            Ui.Item(form, "enlargeToolStripMenuItem").PerformClick();
+            Assert.Equal(SizeModes.FitToWidth, thumbs.SizeMode);
+            Assert.False(Ui.Item(form, "enlargeToolStripMenuItem").Enabled);
+
+            Assert.True(Ui.Key(form, Keys.Control | Keys.F10));
+            Assert.Null(Shown(form));
+            Assert.True(Ui.Key(form, Keys.Control | Keys.B));
+            Assert.Equal("thumbViewer", Shown(form));
+            Ui.Get<ToolStripButton>(form, "tsButtonFavorites").PerformClick();
+            Assert.Equal("listBoxFavorites", Shown(form));
+            Assert.False(Ui.Get<ToolStripButton>(form, "tsBookmarkButton").Enabled);
+
+            Split(form).SplitterDistance = 300;
+            Assert.True(Ui.Key(form, Keys.Shift | Keys.Control | Keys.B));
+            Assert.Equal(389, Split(form).SplitterDistance);
+            Split(form).SplitterDistance = 250;
+            Ui.Get<ToolStripButton>(form, "tsButtonCloseSidebar").PerformClick();
+            Assert.Null(Shown(form));
+        });
+        Assert.Contains("<SplitterDistance>250</SplitterDistance>", File.ReadAllText(Ui.XmlPath));
     }
 }
