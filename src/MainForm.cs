@@ -429,7 +429,7 @@ namespace PDFMover
         private bool selectNextByDate;
         private bool defaultAppCheck;
         private bool isPdfADocument;
-        // 1=auto,2=left,3=right
+        // 0=keine Seitenleiste, 1=Lesezeichen (wenn vorhanden), 2=Seitenminiaturen, 3=Favoriten
         private int sidebarAutoShow;     
         private bool autoRenameDialog;
         private bool lastUsedAllInstances;
