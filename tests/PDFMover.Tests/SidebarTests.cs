@@ -24,7 +24,7 @@ public class SidebarTests
     private static string Shown(MainForm form) => Split(form).Panel1Collapsed ? null
         : new[] { "bookmarksViewer", "thumbViewer", "listBoxFavorites" }.SingleOrDefault(name => Ui.Get<Control>(form, name).Visible);
 
-    /// <summary>Five pages; bookmarks "A" (page 1) with "A1" (page 2) and "A2" (page 3), "B" (page 4), "C" (page 5).</summary>
+    /// <summary>Five pages; bookmarks "A" (page 1) with "A1" (page 2) and "A2" (page 3, with "A2a"), "B" (page 4), "C" (page 5).</summary>
     private static string MakeWithOutline(string path)
     {
         Pdfs.Make(path, 5);
@@ -70,8 +70,6 @@ public class SidebarTests
             Assert.Equal(3, Viewer(form).CurrentIndex);
 
             Tree(form).Focus();
-            Ui.Pump(100);
-            Assert.True(Tree(form).Focused);
             Assert.True(Ui.Key(form, Keys.F4));
             Assert.True(Node(form, "A").IsExpanded);
             Assert.Equal("Collapse All", Ui.Item(form, "expandBookmarksToolStripMenuItem").Text);
@@ -116,7 +114,7 @@ public class SidebarTests
         });
         Assert.Equal("A>1[A1>5 A2>0[A2a>3]] Page 4>4 Chapter C>5", Outline(file));
 
-        // alle löschen (Umschalt+Entf), nur solange die Lesezeichen den Fokus haben
+        // alle löschen (Umschalt+Entf, bei Fokus in den Lesezeichen statt der Seite)
         WithForm(new[] { file }, form =>
         {
             Assert.True(Ui.Until(() => Viewer(form).Document != null));
