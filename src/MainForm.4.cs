@@ -2007,7 +2007,7 @@ public partial class MainForm : Form
         showFavoritesToolStripMenuItem.Enabled = false;
         showFavoritesToolStripMenuItem.Image = (System.Drawing.Image)resources.GetObject("showFavoritesToolStripMenuItem.Image");
         showFavoritesToolStripMenuItem.Name = "showFavoritesToolStripMenuItem";
-        showFavoritesToolStripMenuItem.ShortcutKeyDisplayString = "Sift+F10";
+        showFavoritesToolStripMenuItem.ShortcutKeyDisplayString = "Shift+F10";
         showFavoritesToolStripMenuItem.Size = new System.Drawing.Size(223, 22);
         showFavoritesToolStripMenuItem.Text = "Show Favorites";
         showFavoritesToolStripMenuItem.Click += ShowFavoritesToolStripMenuItem_Click;

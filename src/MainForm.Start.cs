@@ -153,6 +153,7 @@ namespace PDFMover
             folderList_0 = folderList.FirstOrDefault() ?? string.Empty;
             UpdateFolderMenuItems();
             favoriteList_0 = favoriteList.FirstOrDefault() ?? string.Empty;
+            FavoritesChanged(-1);
 
             pdfViewer.CurrentPageHighlightColor = currentPageHighlightColor;
             pdfViewer.ViewMode = viewModes[viewModeIndex >= 0 && viewModeIndex < viewModes.Length ? viewModeIndex : 0];
@@ -178,6 +179,7 @@ namespace PDFMover
             SetConfigValue(termPapersizeIndex, paperSizeIndex.ToString());
             SetConfigValue(termTesseractLanguage, tesseractLanguage);
             SetConfigList("FavoriteDef", maxFavorite, favoriteList);
+            SetConfigValue(termFavoriteHighlightColor, favoriteHighlightColor.ToString());
             SetConfigList("FolderDef", maxFolder, folderList);
             SetConfigList("FileDef", maxFiles, fileList);
             SetConfigList("RecentDef", maxRecent, recentFolderList);
@@ -381,8 +383,10 @@ namespace PDFMover
                 }
                 bool textInput = (keyData & (Keys.Control | Keys.Alt)) == Keys.None && (keyData < Keys.F1 || keyData > Keys.F24)
                     && (ActiveControl is TextBoxBase || ActiveControl?.ContainsFocus == true && FindFocusedControl(ActiveControl) is TextBoxBase);
+                // F2 und Strg+Z gehören in der Favoritenliste ihr (ListBox_KeyUp), nicht Umbenennen und Anmerkungen entfernen.
+                bool favoritesKey = listBoxFavorites.Focused && (keyData == Keys.F2 || keyData == (Keys.Control | Keys.Z));
                 // Zwei Einträge mit derselben Taste (F5, F6) wechseln sich ab: der nicht gewählte kommt zuerst.
-                ToolStripMenuItem item = textInput ? null : menuItemList.Where(menuItem => menuItem.Enabled && menuItem.Available
+                ToolStripMenuItem item = textInput || favoritesKey ? null : menuItemList.Where(menuItem => menuItem.Enabled && menuItem.Available
                     && menuItem.ShortcutKeys == Keys.None && ShortcutKeysFromText(menuItem.ShortcutKeyDisplayString).Contains(keyData)).OrderBy(menuItem => menuItem.Checked).FirstOrDefault();
                 if (item != null)
                 {

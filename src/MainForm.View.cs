@@ -183,6 +183,7 @@ namespace PDFMover
             SetDocumentControls(false);
             ShowStartPage(true);
             UpdateRecentFilesMenu();
+            UpdateCurrentFavorite();
             docClosed.Set();
         }
 
@@ -294,6 +295,7 @@ namespace PDFMover
             _toolStripFirst.Enabled = _toolStripPrevious.Enabled = _firstPageMenuItem.Enabled = _previousPageMenuItem.Enabled = index > 0;
             _toolStripNext.Enabled = _toolStripLast.Enabled = _nextPageMenuItem.Enabled = _lastPageMenuItem.Enabled = index < pageCount - 1;
             if (thumbViewer.Document != null && thumbViewer.CurrentIndex != index) thumbViewer.CurrentIndex = index;
+            UpdateCurrentFavorite();
         }
 
         private void ToolStripTextBox_KeyDown(object sender, KeyEventArgs e)
