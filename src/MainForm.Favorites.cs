@@ -151,8 +151,9 @@ namespace PDFMover
         private void ListBox_DrawItem(object sender, DrawItemEventArgs e)
         {
             if (e.Index < 0) return;
-            bool highlighted = highlightedFavItemsIndices.Contains(e.Index) && (e.State & DrawItemState.Selected) == 0;
-            using (SolidBrush brush = new(highlighted ? favoriteHighlightColor : e.BackColor)) e.Graphics.FillRectangle(brush, e.Bounds);
+            bool selected = (e.State & DrawItemState.Selected) != 0;
+            bool highlighted = highlightedFavItemsIndices.Contains(e.Index) && !selected;
+            using (SolidBrush brush = new(selected ? SystemColors.Highlight : highlighted ? favoriteHighlightColor : listBoxFavorites.BackColor)) e.Graphics.FillRectangle(brush, e.Bounds);
             TextRenderer.DrawText(e.Graphics, listBoxFavorites.Items[e.Index].ToString(), e.Font, e.Bounds, highlighted ? Color.Black : Color.White,
                 TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             e.DrawFocusRectangle();
@@ -201,17 +202,18 @@ namespace PDFMover
         private void ListBox_MouseLeave(object sender, EventArgs e)
         {
             toolTip.Hide(listBoxFavorites);
-            lastMouseLocation = new Point(-1, -1);
+            toolTip.Tag = null;
         }
 
-        // Der vollständige Pfad des Eintrags unter der Maus als Tooltip.
+        // Der vollständige Pfad des Eintrags unter der Maus als Tooltip (Tag: der gezeigte Text).
         private void ListBox_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Location == lastMouseLocation) return;
-            lastMouseLocation = e.Location;
             int index = listBoxFavorites.IndexFromPoint(e.Location);
             string path = index < 0 ? string.Empty : FavoriteParts(favoriteList[index])[1];
-            if (toolTip.GetToolTip(listBoxFavorites) != path) toolTip.SetToolTip(listBoxFavorites, path);
+            if (path == (toolTip.Tag as string ?? string.Empty)) return;
+            toolTip.Tag = path;
+            if (path.Length > 0) toolTip.Show(path, listBoxFavorites, e.X + 12, e.Y + 16);
+            else toolTip.Hide(listBoxFavorites);
         }
 
         #endregion
