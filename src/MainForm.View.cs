@@ -185,6 +185,7 @@ namespace PDFMover
             ShowStartPage(true);
             SidebarDocumentClosed();
             UpdateRecentFilesMenu();
+            UpdateCurrentFavorite();
             docClosed.Set();
         }
 
@@ -296,6 +297,7 @@ namespace PDFMover
             _toolStripFirst.Enabled = _toolStripPrevious.Enabled = _firstPageMenuItem.Enabled = _previousPageMenuItem.Enabled = index > 0;
             _toolStripNext.Enabled = _toolStripLast.Enabled = _nextPageMenuItem.Enabled = _lastPageMenuItem.Enabled = index < pageCount - 1;
             if (thumbViewer.Document != null && thumbViewer.CurrentIndex != index) thumbViewer.CurrentIndex = index;
+            UpdateCurrentFavorite();
         }
 
         private void ToolStripTextBox_KeyDown(object sender, KeyEventArgs e)
