@@ -152,6 +152,7 @@ namespace PDFMover
             UpdateRecentFilesMenu();
             folderList_0 = folderList.FirstOrDefault() ?? string.Empty;
             UpdateFolderMenuItems();
+            UpdateProgramMenuItems();
             favoriteList_0 = favoriteList.FirstOrDefault() ?? string.Empty;
 
             pdfViewer.CurrentPageHighlightColor = currentPageHighlightColor;
@@ -264,6 +265,7 @@ namespace PDFMover
             if (!File.Exists(xmlPath)) SaveConfig();
             if (fileInfo == null || !OpenDocument(fileInfo.FullName)) ShowStartPage(true);
             firstRun = false;
+            StartChecks();
             if (scanNewDocArgument) ScannerMenuItem_Click(this, EventArgs.Empty);
         }
 

@@ -52,6 +52,11 @@ namespace PDFMover.Classes
             return SHFileOperation(ref fileOp) == 0 && fileOp.fAnyOperationsAborted == 0;
         }
 
+        // Shows the shell's Properties dialog of an object (SHOP_FILEPATH = 2: a file); false without it.
+        [DllImport("shell32.dll", CharSet = CharSet.Unicode, ExactSpelling = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        internal static extern bool SHObjectProperties(IntPtr hwnd, uint shopObjectType, string pszObjectName, string pszPropertyPage);
+
         [DllImport("user32.dll", EntryPoint = "FindWindowW", CharSet = CharSet.Unicode, ExactSpelling = true)]
         internal static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
 

@@ -36,6 +36,7 @@ namespace PDFMover.Classes
         {
             using var rk =
                 Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\App Paths");
+            if (rk == null) yield break;
 
             foreach (var skName in rk.GetSubKeyNames())
                 using (var sk = rk.OpenSubKey(skName))

@@ -1,6 +1,6 @@
 // Stand-in for shell32.dll: known-folder paths taken from the XDG user directories
 // ($XDG_CONFIG_HOME/user-dirs.dirs or ~/.config/user-dirs.dirs), as the desktop names them;
-// SHFileOperationW deletes files, with undo into the freedesktop Trash.
+// SHFileOperationW deletes files, with undo into the freedesktop Trash; SHObjectProperties shows no Properties dialog.
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -177,4 +177,11 @@ int32_t SHFileOperationW(SHFILEOPSTRUCTW *op)
             return errno == ENOENT ? 0x7C : 0x78; // DE_INVALIDFILES / DE_ACCESSDENIEDSRC
     }
     return 0;
+}
+
+// A host without the Properties dialog shows none.
+int32_t SHObjectProperties(void *hwnd, uint32_t type, const uint16_t *name, const uint16_t *page)
+{
+    (void)hwnd; (void)type; (void)name; (void)page;
+    return 0; // FALSE
 }

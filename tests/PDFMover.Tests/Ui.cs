@@ -42,7 +42,7 @@ internal static class Ui
     {
         FirstStart();
         Directory.CreateDirectory(Path.GetDirectoryName(XmlPath));
-        var app = new System.Xml.Linq.XElement(AppName, new System.Xml.Linq.XElement("SplashScreen", "false"));
+        var app = new System.Xml.Linq.XElement(AppName, new System.Xml.Linq.XElement("SplashScreen", "false"), new System.Xml.Linq.XElement("DefaultAppCheck", "false"));
         foreach (var (key, value) in settings) app.SetElementValue(key, value);
         new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("config", app)).Save(XmlPath);
     }
