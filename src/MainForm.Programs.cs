@@ -64,7 +64,7 @@ namespace PDFMover
             {
                 ToolStripMenuItem item = programMenuItems[i];
                 item.Visible = i < entries.Count;
-                if (!item.Visible) continue;
+                if (i >= entries.Count) continue;
                 string program = UtilClass.SplitArguments(ListPath(entries[i])).FirstOrDefault() ?? string.Empty;
                 string name = entries[i].Contains("|") ? entries[i].Substring(0, entries[i].IndexOf('|')) : Path.GetFileNameWithoutExtension(program);
                 Image image = File.Exists(program) ? Icon.ExtractAssociatedIcon(program)?.ToBitmap() : null;

@@ -110,7 +110,6 @@ public class ProgramTests
         Ui.WithMainForm(new string[0], form =>
         {
             Assert.Equal(2, seen.Count);
-            Assert.Equal("false", Setting("DefaultAppCheck"));
 
             Ui.OnDialog(dialog =>
             {
@@ -129,6 +128,7 @@ public class ProgramTests
         });
         Assert.Contains("not your default PDF application", seen[0]);
         Assert.Contains("no longer appears", seen[1]);
+        Assert.Equal("false", Setting("DefaultAppCheck"));
         Assert.True(PDFMover.Classes.RegistryClass.IsExeAssociatedMinimal());
 
         Ui.Config(("DefaultAppCheck", "true"));
