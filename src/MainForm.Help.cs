@@ -61,30 +61,39 @@ namespace PDFMover
         }
 
         /// <summary>
-        /// Asks the update address for the newest version; a newer one is always reported, the other results only
-        /// when the user asked (report).
+        /// Asks the update address for the newest version beside the window; a newer one is always reported, the other
+        /// results only when the user asked (report).
         /// </summary>
-        private async void CheckForUpdate(bool report)
+        private void CheckForUpdate(bool report)
         {
             lastUpdateTime = DateTime.UtcNow;
             SetConfigValue(termUpdateTime, lastUpdateTime.ToString(dateFormat, CultureInfo.InvariantCulture));
             httpClient ??= new HttpClient();
-            bool connected = true;
-            Version newest = null;
-            try
+            string address = GetConfigValue(termUpdateAddress);
+            Task.Run(async () =>
             {
-                using HttpResponseMessage response = await MainHttpClient.GetAsync(GetConfigValue(termUpdateAddress));
-                if (response.IsSuccessStatusCode) newest = NewestVersion(await response.Content.ReadAsStringAsync());
-            }
-            catch (Exception ex) when (ex is HttpRequestException or TaskCanceledException)
-            {
-                connected = false;
-            }
-            catch (Exception ex) when (ex is InvalidOperationException or UriFormatException)
-            {
-                // keine oder keine gültige Adresse: newest bleibt null
-            }
-            if (IsDisposed) return;
+                bool connected = true;
+                Version newest = null;
+                try
+                {
+                    using HttpResponseMessage response = await MainHttpClient.GetAsync(address);
+                    if (response.IsSuccessStatusCode) newest = NewestVersion(await response.Content.ReadAsStringAsync());
+                }
+                catch (Exception ex) when (ex is HttpRequestException or TaskCanceledException)
+                {
+                    connected = false;
+                }
+                catch (Exception ex) when (ex is InvalidOperationException or UriFormatException)
+                {
+                    // keine oder keine gültige Adresse: newest bleibt null
+                }
+                // das Ergebnis meldet das Fenster in seinem Thread
+                if (!IsDisposed) BeginInvoke(new Action(() => ReportUpdate(report, connected, newest)));
+            });
+        }
+
+        private void ReportUpdate(bool report, bool connected, Version newest)
+        {
             if (newest > installedVersion) MessageBox.Show(this, appName + " " + newest.ToString() + Environment.NewLine + homepage, appName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             else if (!report) return;
             else if (!connected) MessageBox.Show(this, msgUpdateNoInternetConnection, appName, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -152,7 +152,7 @@ public class ProgramTests
                     using var client = listener.AcceptTcpClient();
                     var stream = client.GetStream();
                     stream.Read(new byte[4096], 0, 4096);
-                    byte[] response = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + answer.Length + "\r\nConnection: close\r\n\r\n" + answer);
+                    byte[] response = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + answer.Length + "\r\n\r\n" + answer);
                     stream.Write(response, 0, response.Length);
                 }
             }
