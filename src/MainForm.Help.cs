@@ -114,7 +114,8 @@ namespace PDFMover
         {
             try
             {
-                Process.Start(new ProcessStartInfo(homepage) { UseShellExecute = true })?.Dispose();
+                // Mono gibt Webadressen nicht an den Browser weiter: unter Linux tut es xdg-open
+                Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo("xdg-open", "\"" + homepage + "\"") : new ProcessStartInfo(homepage) { UseShellExecute = true })?.Dispose();
             }
             catch (Exception ex) when (ex is Win32Exception or InvalidOperationException)
             {
