@@ -22,8 +22,7 @@ public class ProgramTests
     private static Control Field(Form dialog, string key)
     {
         var label = Ui.All(dialog).OfType<Label>().First(l => l.Text == key);
-        var table = (TableLayoutPanel)label.Parent;
-        return table.GetControlFromPosition(1, table.GetPositionFromControl(label).Row);
+        return label.Parent.Controls[label.Parent.Controls.IndexOf(label) + 1];
     }
 
     [Fact]
@@ -69,6 +68,7 @@ public class ProgramTests
         {
             // Senden als Fax ohne Faxdrucker bietet die Einstellungen an, dort beim Faxdrucker
             bool faxPrinterField = false;
+            Assert.True(Ui.Until(() => Ui.Get<PdfViewer>(form, "pdfViewer").Document != null));
             Ui.OnDialog(dialog => Ui.Press(dialog, "Einstellungen öffnen"));
             Ui.OnDialog(dialog => dialog is SettingsForm && (faxPrinterField = dialog.ActiveControl == Field(dialog, "FaxPrinterName")) | Ui.Press(dialog, "Cancel"));
             Ui.Item(form, "_faxMenuItem").PerformClick();

@@ -13,7 +13,8 @@ public class StartTests
             Assert.True(form.Visible);
             Assert.NotEmpty(Ui.Get<MenuStrip>(form, "menuStrip").Items[1].Text);
             Assert.True(File.Exists(Ui.XmlPath));
-        });
+            Assert.Equal("Readme.pdf", form.fileInfo?.Name);
+        }, answerFirst: dialog => Ui.Press(dialog, "Cancel"));
     }
 
     [Fact]
