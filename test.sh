@@ -12,6 +12,8 @@ cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/* "$out"/
 export MONO_IOMAP=all
 # The tests' settings stay out of the user's folders even before the tests point them at their own folder.
 export XDG_CONFIG_HOME=$(mktemp -d)
+# Mono keeps the user's registry (HKEY_CURRENT_USER) in $HOME/.mono, fixed before the tests point HOME at their folder.
+export HOME=$(mktemp -d)
 run() { mono "$out/xunit.console.exe" "$out/PDFMover.Tests.dll" -noshadow -parallel none "$@"; }
 [ $# -gt 0 ] && { run "$@"; exit; }
 status=0 total=0 errors=0 failed=0 skipped=0 log=$(mktemp)

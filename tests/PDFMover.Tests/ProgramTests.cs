@@ -109,7 +109,7 @@ public class ProgramTests
         var seen = new List<string>();
         Ui.WithMainForm(new string[0], form =>
         {
-            Assert.Equal(2, seen.Count);
+            Assert.True(Ui.Until(() => seen.Count == 2));
 
             Ui.OnDialog(dialog =>
             {

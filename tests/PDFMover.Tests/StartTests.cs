@@ -127,7 +127,7 @@ public class StartTests
         Ui.WithMainForm(new string[0], form =>
         {
             Assert.False(Ui.Key(form, Keys.Escape));
-        }, answerFirst: dialog => Ui.Press(dialog, "OK"));
+        }, answerFirst: dialog => !Ui.Press(dialog, "OK") && Ui.Press(dialog, "Cancel"));
         Assert.Equal(File.ReadAllText(bak), File.ReadAllText(Ui.XmlPath));
     }
 
