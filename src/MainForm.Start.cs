@@ -152,6 +152,7 @@ namespace PDFMover
             UpdateRecentFilesMenu();
             folderList_0 = folderList.FirstOrDefault() ?? string.Empty;
             UpdateFolderMenuItems();
+            UpdateProgramMenuItems();
             favoriteList_0 = favoriteList.FirstOrDefault() ?? string.Empty;
             FavoritesChanged(-1);
 
@@ -266,6 +267,7 @@ namespace PDFMover
             if (!File.Exists(xmlPath)) SaveConfig();
             if (fileInfo == null || !OpenDocument(fileInfo.FullName)) ShowStartPage(true);
             firstRun = false;
+            StartChecks();
             if (scanNewDocArgument) ScannerMenuItem_Click(this, EventArgs.Empty);
         }
 

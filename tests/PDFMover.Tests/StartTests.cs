@@ -13,7 +13,8 @@ public class StartTests
             Assert.True(form.Visible);
             Assert.NotEmpty(Ui.Get<MenuStrip>(form, "menuStrip").Items[1].Text);
             Assert.True(File.Exists(Ui.XmlPath));
-        });
+            Assert.Equal("Readme.pdf", form.fileInfo?.Name);
+        }, answerFirst: dialog => Ui.Press(dialog, "Cancel"));
     }
 
     [Fact]
@@ -126,7 +127,7 @@ public class StartTests
         Ui.WithMainForm(new string[0], form =>
         {
             Assert.False(Ui.Key(form, Keys.Escape));
-        }, answerFirst: dialog => Ui.Press(dialog, "OK"));
+        }, answerFirst: dialog => !Ui.Press(dialog, "OK") && Ui.Press(dialog, "Cancel"));
         Assert.Equal(File.ReadAllText(bak), File.ReadAllText(Ui.XmlPath));
     }
 
