@@ -137,11 +137,13 @@ namespace PDFMover
 
         private void ShowFavoritesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool show = !listBoxFavorites.Visible;
-            splitContainer.Panel1Collapsed = !show;
-            bookmarksViewer.Visible = thumbViewer.Visible = false;
-            listBoxFavorites.Visible = show;
-            if (show) listBoxFavorites.Focus();
+            if (listBoxFavorites.Visible)
+            {
+                HideSidebar();
+                return;
+            }
+            ShowSidebar(3);
+            listBoxFavorites.Focus();
         }
 
         #endregion
