@@ -150,6 +150,7 @@ namespace PDFMover
         {
             tsThumbnailButton.Checked = _showHideThumbailsToolStripMenuItem.Checked = tsbThumbailsEnlarge.Visible = tsbThumbnailsReduce.Visible = thumbViewer.Visible;
             ContextMenuThumbnails_Opening(contextMenuThumbnails, new CancelEventArgs());
+            if (thumbViewer.Visible && thumbViewer.Document != null) thumbViewer.ScrollToPage(pdfViewer.CurrentIndex);
         }
 
         // Blättern in den Seitenminiaturen (Tasten, Mausrad) zeigt die Seite im Dokument, solange sie den Fokus haben.
