@@ -8,13 +8,16 @@ public class StartTests
     public void FirstStartShowsMainWindowAndCreatesConfig()
     {
         Ui.FirstStart();
+        // PDFMover is the default PDF app, so the first start asks nothing (a dialog at the start of a second window
+        // with the splash screen is not answered under Mono: the test's timer does not run); ProgramTests asks it
+        PDFMover.Classes.RegistryClass.DoAssociateExeWithPdfExtension(PDFMover.Classes.RegRootKeys.HKCU, "en");
         Ui.WithMainForm(new string[0], form =>
         {
             Assert.True(form.Visible);
             Assert.NotEmpty(Ui.Get<MenuStrip>(form, "menuStrip").Items[1].Text);
             Assert.True(File.Exists(Ui.XmlPath));
             Assert.Equal("Readme.pdf", form.fileInfo?.Name);
-        }, answerFirst: dialog => Ui.Press(dialog, "Cancel"));
+        });
     }
 
     [Fact]
