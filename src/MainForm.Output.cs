@@ -50,10 +50,12 @@ namespace PDFMover
         {
             if (pdfViewer.Document == null) return;
             PrinterSettings faxSettings = new();
-            if (!string.IsNullOrEmpty(faxPrinterName)) faxSettings.PrinterName = faxPrinterName;
-            if (string.IsNullOrEmpty(faxPrinterName) || !faxSettings.IsValid)
+            // Mono wirft beim Setzen eines unbekannten Druckers: nur installierte Drucker setzen
+            bool faxPrinterInstalled = PrinterSettings.InstalledPrinters.Cast<string>().Contains(faxPrinterName);
+            if (faxPrinterInstalled) faxSettings.PrinterName = faxPrinterName;
+            if (!faxPrinterInstalled || !faxSettings.IsValid)
             {
-                // kein Faxdrucker eingestellt: die Einstellungen (»OCR, Scan, Fax«) anbieten
+                // kein oder ein unbekannter Faxdrucker eingestellt: die Einstellungen (»OCR, Scan, Fax«) anbieten
                 TaskDialogCommandLinkButton settingsButton = new(taskDlgNoFaxPrinterBtnText, taskDlgNoFaxPrinterBtnDescription);
                 if (ShowTaskDialog(this, _faxMenuItem.Text.Replace("&", string.Empty), faxPrinterName, TaskDialogIcon.Information, settingsButton, TaskDialogButton.Cancel) == settingsButton)
                 {

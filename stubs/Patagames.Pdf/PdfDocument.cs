@@ -103,6 +103,12 @@ namespace Patagames.Pdf.Net
                 // PDFsharp gets plain bytes: pdfium checked the password and removes the security handler.
                 try { sharp = PdfReader.Open(new MemoryStream(encrypted ? SaveNative(h, 3) : data), PdfDocumentOpenMode.Modify); }
                 catch (Exception) when (!encrypted) { sharp = PdfReader.Open(new MemoryStream(SaveNative(h, 2)), PdfDocumentOpenMode.Modify); }
+                // PDFsharp sets /ModDate to the time of opening: the file's own date (or none) stays.
+                var modDate = new byte[(int)(ulong)FPDF_GetMetaText(h, "ModDate", null, UIntPtr.Zero)];
+                FPDF_GetMetaText(h, "ModDate", modDate, (UIntPtr)modDate.Length);
+                string modDateText = System.Text.Encoding.Unicode.GetString(modDate).TrimEnd('\0');
+                if (modDateText.Length == 0) sharp.Info.Elements.Remove("/ModDate");
+                else sharp.Info.Elements.SetString("/ModDate", modDateText);
             }
             catch (Exception ex)
             {

@@ -29,6 +29,7 @@ namespace Patagames.Pdf
         [DllImport(L)] public static extern int FPDF_GetPageCount(IntPtr document);
         [DllImport(L)] public static extern bool FPDF_GetFileVersion(IntPtr document, out int version);
         [DllImport(L)] public static extern int FPDF_GetSecurityHandlerRevision(IntPtr document);
+        [DllImport(L)] public static extern UIntPtr FPDF_GetMetaText(IntPtr document, string tag, [Out] byte[] buffer, UIntPtr length);
         [DllImport(L)] public static extern bool FPDF_SaveAsCopy(IntPtr document, ref FPDF_FILEWRITE fileWrite, uint flags);
         [DllImport(L)] public static extern IntPtr FPDF_LoadPage(IntPtr document, int pageIndex);
         [DllImport(L)] public static extern void FPDF_ClosePage(IntPtr page);

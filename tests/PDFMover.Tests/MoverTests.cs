@@ -271,6 +271,12 @@ public class MoverTests
         var (a, _, _) = Folders("info");
         string shortcut = Path.Combine(Ui.Home, "Desktop", "a.url");
         if (File.Exists(shortcut)) File.Delete(shortcut);
+        var modified = new DateTime(2023, 5, 6, 7, 8, 0);
+        using (var pdf = PdfSharp.Pdf.IO.PdfReader.Open(a, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+        {
+            pdf.Info.ModificationDate = modified;
+            pdf.Save(a);
+        }
         Ui.WithMainForm(new[] { a }, form =>
         {
             Open(form);
@@ -288,6 +294,9 @@ public class MoverTests
                 .Invoke(form, new object[] { Message.Create(form.Handle, 0x104, IntPtr.Zero, IntPtr.Zero), Keys.Alt | Keys.Enter });
             Assert.Contains("Pages:  1", texts[0]);
             Assert.Contains("PDF version:  1.4", texts[0]);
+            // the file's own /ModDate, not the time of opening; no /CreationDate, no line
+            Assert.Contains("Modified:  " + modified.ToString("g"), texts[0]);
+            Assert.DoesNotContain("Created", texts[0]);
         });
     }
 

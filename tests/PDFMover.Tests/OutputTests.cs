@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Reflection;
 using System.Drawing.Printing;
 using System.Text.RegularExpressions;
 using Patagames.Pdf.Net.Controls.WinForms;
@@ -130,6 +131,14 @@ public class OutputTests
             Ui.Item(form, "_faxMenuItem").PerformClick();
             Assert.Contains("»OCR, Scan, Fax«: Select fax program", text);
             Assert.True(Ui.Get<bool>(form, "openFaxSettings") || settings.Count > 0);
+
+            // a fax printer that the system does not know gives the same hint; nothing is printed, the document stays
+            typeof(MainForm).GetField("faxPrinterName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, "NoSuchFax");
+            text = null;
+            Ui.OnDialog(dialog => { text = Ui.Texts(dialog); return Ui.Press(dialog, "Cancel"); });
+            Ui.Item(form, "_faxMenuItem").PerformClick();
+            Assert.Contains("NoSuchFax", text);
+            Assert.NotNull(Viewer(form).Document);
         });
     }
 
