@@ -1710,7 +1710,7 @@ public partial class MainForm : Form
         viewModeVertikalToolStripMenuItem.Checked = true;
         viewModeVertikalToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
         viewModeVertikalToolStripMenuItem.Name = "viewModeVertikalToolStripMenuItem";
-        viewModeVertikalToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
+        viewModeVertikalToolStripMenuItem.ShortcutKeyDisplayString = "F7";
         viewModeVertikalToolStripMenuItem.Size = new System.Drawing.Size(232, 22);
         viewModeVertikalToolStripMenuItem.Tag = "0";
         viewModeVertikalToolStripMenuItem.Text = "&Vertical";
@@ -2455,7 +2455,7 @@ public partial class MainForm : Form
         _toolStripTextBox.ToolTipText = "Strg+#";
         _toolStripTextBox.KeyDown += ToolStripTextBox_KeyDown;
         _toolStripTextBox.KeyUp += ToolStripTextBox_KeyUp;
-        _toolStripTextBox.Click += ToolStripTextBox_Click;
+        _toolStripTextBox.TextBox.Click += ToolStripTextBox_Click;
         // 
         // _toolStripPages
         // 

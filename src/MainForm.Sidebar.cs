@@ -274,7 +274,12 @@ namespace PDFMover
 
         private void BookmarksViewer_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            if (string.IsNullOrEmpty(e.Label) || currBookmark == null) return;
+            // ein leerer Titel: der Knoten behält den Titel des Dokuments
+            if (string.IsNullOrEmpty(e.Label) || currBookmark == null)
+            {
+                e.CancelEdit = true;
+                return;
+            }
             currBookmark.Title = e.Node.ToolTipText = e.Label;
             documentChanged = true;
         }

@@ -384,7 +384,7 @@ namespace PDFMover
                     return true;
                 }
                 if (SidebarShortcut(keyData)) return true;
-                bool textInput = (keyData & (Keys.Control | Keys.Alt)) == Keys.None && (keyData < Keys.F1 || keyData > Keys.F24)
+                bool textInput = (keyData & (Keys.Control | Keys.Alt)) == Keys.None && ((keyData & Keys.KeyCode) < Keys.F1 || (keyData & Keys.KeyCode) > Keys.F24)
                     && (ActiveControl is TextBoxBase || ActiveControl?.ContainsFocus == true && FindFocusedControl(ActiveControl) is TextBoxBase);
                 // F2 und Strg+Z gehören in der Favoritenliste ihr (ListBox_KeyUp), nicht Umbenennen und Anmerkungen entfernen.
                 bool favoritesKey = listBoxFavorites.Focused && (keyData == Keys.F2 || keyData == (Keys.Control | Keys.Z));

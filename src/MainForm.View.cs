@@ -318,6 +318,7 @@ namespace PDFMover
             if (digits != _toolStripTextBox.Text) _toolStripTextBox.Text = digits;
         }
 
+        // am Textfeld selbst angemeldet: Mono meldet für das ToolStripTextBox-Element keinen Klick
         private void ToolStripTextBox_Click(object sender, EventArgs e)
         {
             _toolStripTextBox.SelectAll();

@@ -129,6 +129,9 @@ public class StartForm : Form
         graphicsPath.AddArc(rect2, 90f, 90f);
         graphicsPath.CloseFigure();
         e.Graphics.DrawPath(new Pen(Color.White, 5f), graphicsPath);
+        // Mono copies its double buffer to the screen before it flushes this Graphics, so the
+        // background image (also the part behind the transparent label) is flushed here.
+        e.Graphics.Flush();
     }
 
     protected override void Dispose(bool disposing)

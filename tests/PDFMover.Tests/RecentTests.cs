@@ -35,8 +35,10 @@ public class RecentTests
             Assert.Equal(b, OpenFile(form));
             Assert.EndsWith("|" + b, form.fileList[0]);
 
+            // Shift+F12 öffnet sie wieder, auch wenn das Suchfeld der Startseite den Fokus hat
             Ui.Item(form, "_closeMenuItem").PerformClick();
-            Ui.Item(form, "reopenFileRecentMenuItem").PerformClick();
+            form.ActiveControl = Ui.Get<TextBox>(form, "startSearchTextBox");
+            Assert.True(Ui.Key(form, Keys.Shift | Keys.F12));
             Assert.Equal(b, OpenFile(form));
         });
     }

@@ -79,6 +79,10 @@ public class SidebarTests
             // Titel an Ort und Stelle bearbeiten (F2)
             Tree(form).SelectedNode = Node(form, "C");
             Assert.True(Ui.Key(form, Keys.F2));
+            Ui.All(Tree(form)).OfType<TextBox>().Single(box => box.Visible).Text = "";
+            Node(form, "C").EndEdit(false);
+            Assert.Equal("C", Tree(form).SelectedNode.Text);
+            Assert.True(Ui.Key(form, Keys.F2));
             Ui.All(Tree(form)).OfType<TextBox>().Single(box => box.Visible).Text = "Chapter C";
             Node(form, "C").EndEdit(false);
 
@@ -104,7 +108,14 @@ public class SidebarTests
             Assert.True(Node(form, "A1").IsVisible);
             Tree(form).SelectedNode = Node(form, "A2");
             Assert.True(Ui.Key(form, Keys.Alt | Keys.Delete));
-            Tree(form).SelectedNode = Node(form, "B");
+            // ein Klick auf B beendet die Bearbeitung von A2; Mono meldet ihn danach, mit schon losgelassener Taste
+            Assert.True(Ui.Key(form, Keys.F2));
+            Node(form, "A2").EndEdit(false);
+            Rectangle bounds = Node(form, "B").Bounds;
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Tree(form), new object[] { new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 5, bounds.Y + 5, 0) });
+            Assert.Equal("B", Tree(form).SelectedNode.Text);
+            Assert.Equal(3, Viewer(form).CurrentIndex);
             Assert.True(Ui.Key(form, Keys.Delete));
             Assert.True(Ui.Get<bool>(form, "documentChanged"));
 

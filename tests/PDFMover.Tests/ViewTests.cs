@@ -115,7 +115,10 @@ public class ViewTests
             Ui.Item(form, "_firstPageMenuItem").PerformClick();
             Assert.Equal("1", PageBox(form));
 
+            // ein Klick ins Feld wählt die Seitenzahl, sodass Tippen sie ersetzt
             var box = Ui.Get<ToolStripTextBox>(form, "_toolStripTextBox");
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box.TextBox, new object[] { EventArgs.Empty });
+            Assert.Equal(1, box.SelectionLength);
             var keyDown = typeof(MainForm).GetMethod("ToolStripTextBox_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (var (typed, expected) in new[] { ("3", "3"), ("9", "5"), ("0", "1") })
             {
@@ -163,6 +166,11 @@ public class ViewTests
             Ui.Item(form, "viewModeHorizontalToolStripMenuItem").PerformClick();
             Assert.Equal(ViewModes.Horizontal, Viewer(form).ViewMode);
             Assert.True(Ui.Item(form, "viewModeHorizontalToolStripMenuItem").Checked);
+            // F7 wechselt zwischen Vertikal und Horizontal
+            Assert.True(Ui.Key(form, Keys.F7));
+            Assert.Equal(ViewModes.Vertical, Viewer(form).ViewMode);
+            Assert.True(Ui.Key(form, Keys.F7));
+            Assert.Equal(ViewModes.Horizontal, Viewer(form).ViewMode);
         });
         Ui.WithMainForm(new string[0], form => Assert.Equal(ViewModes.Horizontal, Viewer(form).ViewMode));
     }

@@ -75,6 +75,14 @@ namespace Patagames.Pdf.Net.Controls.WinForms
             Navigate(e.Node);
         }
 
+        // Mono: a click that ends a title edit handles its button release while the edit ends, before the tree sees the
+        // press, so the tree would only highlight the node; such a click (button already up) selects it here.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left && MouseButtons == MouseButtons.None && GetNodeAt(e.Location) is TreeNode node) SelectedNode = node;
+        }
+
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
             base.OnNodeMouseClick(e);
