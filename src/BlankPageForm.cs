@@ -197,7 +197,15 @@ namespace PDFMover
                     textBox.Text.Length > 0 ? true : false;  // RadioButtons für Auflösung können gewählt werden
 
                 // Aufgrund der Auflözung das annähernst geeignetste RadioButton aktivieren 
-                System.Drawing.Image image = System.Drawing.Image.FromFile(textBox.Text);
+                System.Drawing.Image image = null;
+                try
+                {
+                    image = System.Drawing.Image.FromFile(textBox.Text);
+                }
+                catch (OutOfMemoryException)
+                {
+                    // Keine lesbare Bilddatei: die vorgewählte Auflösung bleibt
+                }
                 if (image != null)
                 {
                     // HorizontalResolution is a float and the cast truncates: 299.7 dpi becomes
@@ -212,6 +220,7 @@ namespace PDFMover
                     {
                         radioBtnResPrint.Checked = true;  // RadioButton Auflösung zu 300 dpi zuordnen
                     }
+                    image.Dispose();  // Bilddatei freigeben
                 }
             }
         }

@@ -48,7 +48,7 @@ namespace PDFMover
         {
             // Only OK is checked, so Cancel or the close box always closes. On a mismatch the
             // close is cancelled and the box is emptied for a fresh try.
-            if (DialogResult == DialogResult.OK && !pwdTextBox.Text.Equals(passPhrase, StringComparison.OrdinalIgnoreCase))
+            if (DialogResult == DialogResult.OK && !pwdTextBox.Text.Equals(passPhrase, StringComparison.Ordinal))
             {
                 e.Cancel = true;
                 Console.Beep();

@@ -235,14 +235,22 @@ namespace PDFMover
             string imagePath = blankPageForm.ImagePath;
             if (File.Exists(imagePath))
             {
-                string extension = Path.GetExtension(imagePath).ToLowerInvariant();
-                if (extension == ".jpg" || extension == ".jpeg") PDFUtil.GeneratePdfPageFromJpeg(target, page, imagePath, width, height);
-                else PDFUtil.GeneratePdfPageFromImage(target, page, imagePath, width, height);
-                // Größe des Bildes nach der gewählten Auflösung, weiter mittig
-                using Image image = Image.FromFile(imagePath);
-                float imageWidth = image.Width * 72f / blankPageForm.ImageRes, imageHeight = image.Height * 72f / blankPageForm.ImageRes;
-                page.PageObjects.OfType<PdfImageObject>().Last().Matrix = new FS_MATRIX(imageWidth, 0, 0, imageHeight, (width - imageWidth) / 2, (height - imageHeight) / 2);
-                page.GenerateContent();
+                try
+                {
+                    string extension = Path.GetExtension(imagePath).ToLowerInvariant();
+                    if (extension == ".jpg" || extension == ".jpeg") PDFUtil.GeneratePdfPageFromJpeg(target, page, imagePath, width, height);
+                    else PDFUtil.GeneratePdfPageFromImage(target, page, imagePath, width, height);
+                    // Größe des Bildes nach der gewählten Auflösung, weiter mittig
+                    using Image image = Image.FromFile(imagePath);
+                    float imageWidth = image.Width * 72f / blankPageForm.ImageRes, imageHeight = image.Height * 72f / blankPageForm.ImageRes;
+                    page.PageObjects.OfType<PdfImageObject>().Last().Matrix = new FS_MATRIX(imageWidth, 0, 0, imageHeight, (width - imageWidth) / 2, (height - imageHeight) / 2);
+                    page.GenerateContent();
+                }
+                catch (OutOfMemoryException ex)
+                {
+                    // keine lesbare Bilddatei: die Seite bleibt leer
+                    MessageBox.Show(msgErrorOpening + " " + imagePath + Environment.NewLine + ex.Message, appName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
 
             if (document != null)

@@ -30,8 +30,8 @@ namespace PDFMover
             }
             InitializeComponent();
             // https://www.c-sharperror.com/question/20417/
-            numEnd.Value = (decimal)pageCount;
             numEnd.Maximum = (decimal)pageCount;
+            numEnd.Value = (decimal)pageCount;
             // Set last so NumStart_ValueChanged clamps it, e.g. currPage 12 with pageCount 10
             // gives 10.
             numStart.Value = (decimal)currPage;

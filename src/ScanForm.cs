@@ -93,7 +93,7 @@ namespace PDFMover {
 			if (brightnessValue >= -100 && brightnessValue <= 100) {
 				trackBarBrightness.Value = 5 * (int)Math.Round(Convert.ToDouble(brightnessValue) / 5);
 				gbBrightness.Text = $"{lng_Brightness} ({trackBarBrightness.Value.ToString("+ #;- #;normal")}{(trackBarBrightness.Value != 0 ? "%" : "")})";
-				var rgb = (int)Math.Round(127.5 + brightnessValue * 127.5 / 100);
+				var rgb = (int)Math.Round(127.5 + trackBarBrightness.Value * 127.5 / 100);
 				panelBrightness.BackColor = System.Drawing.Color.FromArgb(255, rgb, rgb, rgb);
 			}
 		}

@@ -19,7 +19,7 @@ public class SplashForm : Form
         splashLabel.Text = text;
         // Size is the measured text plus padding, then clamped to MinimumSize 233x35 and
         // MaximumSize 1167x69: text measuring 150x20 gives 180x26, which is raised to 233x35.
-        Font font = new ("Segoe UI", 10);
+        using Font font = new ("Segoe UI", 10);
         Size sz = TextRenderer.MeasureText(text, font);
         Width = sz.Width + 30;
         Height = sz.Height + 6;

@@ -68,6 +68,8 @@ public class StartForm : Form
             // Runs a message loop on the calling thread until this form closes, so Start blocks
             // its caller for that long.
             System.Windows.Forms.Application.Run(this);
+            // Closed by a click or a key too: Start may show a new one, Stop has nothing to close.
+            frmSplashScreen = null;
         }
     }
 
@@ -111,7 +113,7 @@ public class StartForm : Form
 
     private void StartForm_Paint(object sender, PaintEventArgs e)
     {
-        GraphicsPath graphicsPath = new();
+        using GraphicsPath graphicsPath = new();
         // Corner arcs are 20x20 to match radius. The right and bottom arcs sit 2 px inside the
         // edge, so for 486x301 they start at x 464 and y 279.
         Rectangle rectangle = new (ClientRectangle.Location, new Size(20, 20));
@@ -128,7 +130,8 @@ public class StartForm : Form
         rect2.X = ClientRectangle.Left;
         graphicsPath.AddArc(rect2, 90f, 90f);
         graphicsPath.CloseFigure();
-        e.Graphics.DrawPath(new Pen(Color.White, 5f), graphicsPath);
+        using Pen pen = new(Color.White, 5f);
+        e.Graphics.DrawPath(pen, graphicsPath);
         // Mono copies its double buffer to the screen before it flushes this Graphics, so the
         // background image (also the part behind the transparent label) is flushed here.
         e.Graphics.Flush();

@@ -455,7 +455,7 @@ namespace PDFMover
         {
             foreach (TreeNode trNd in tvToCheck.Nodes)          // root node subnodes
             {
-                if (trNd.Nodes.Count == 0)
+                if (trNd.Nodes.Count > 0)
                 {
                     foreach (TreeNode trSubNd in trNd.Nodes)     // subnode subnodes
                     {
@@ -645,13 +645,14 @@ namespace PDFMover
             {
                 // Inherited rules count too. Any exception, including a missing folder, ends in
                 // false.
-                foreach (FileSystemAccessRule rule in new DirectoryInfo(destDir).GetAccessControl().GetAccessRules(true, true, typeof(NTAccount)))
+                WindowsIdentity identity = WindowsIdentity.GetCurrent();
+                foreach (FileSystemAccessRule rule in new DirectoryInfo(destDir).GetAccessControl().GetAccessRules(true, true, typeof(SecurityIdentifier)))
                 {
-                    // The first Allow rule of any identity and any right ends the search with
-                    // true.
-                    if (rule.AccessControlType == AccessControlType.Allow)
+                    // The first rule on writing for the current user or one of its groups decides;
+                    // Deny rules stand before Allow rules.
+                    if ((rule.FileSystemRights & FileSystemRights.WriteData) != 0 && (rule.IdentityReference == identity.User || identity.Groups.Contains(rule.IdentityReference)))
                     {
-                        return true;
+                        return rule.AccessControlType == AccessControlType.Allow;
                     }
                 }
                 return false;

@@ -18,7 +18,9 @@ public class ExtendedToolStripSeparator : ToolStripSeparator
         int height = item.Height;
         // Paints the whole item near-white, then one black line at mid-height, e.g. height 6 gives
         // y = 3. Using width - 1 keeps the end pixel inside.
-        e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(253, 253, 253)), 0, 0, width, height);
-        e.Graphics.DrawLine(new Pen(Color.Black), 0, height / 2, width - 1, height / 2);
+        using SolidBrush brush = new(Color.FromArgb(253, 253, 253));
+        using Pen pen = new(Color.Black);
+        e.Graphics.FillRectangle(brush, 0, 0, width, height);
+        e.Graphics.DrawLine(pen, 0, height / 2, width - 1, height / 2);
     }
 }

@@ -117,12 +117,12 @@ namespace PDFMover.Classes
         /// </summary>
         internal static void DeleteTraverseBookmark(PdfBookmarkCollections bookmarks, int pageIndex)
         {
-            foreach (var bookmark in bookmarks)
+            // A copy is enumerated, because matching bookmarks are removed from the collection.
+            foreach (var bookmark in bookmarks.ToList())
             {
                 // A bookmark without a destination (a heading) points to no page.
                 if (bookmark.Destination?.PageIndex == pageIndex)
                 {
-                    // The collection being enumerated is modified here inside the foreach.
                     bookmarks.Remove(bookmark);
                 }
                 else
@@ -253,6 +253,7 @@ namespace PDFMover.Classes
             {
                 // Flush and close the stream
                 FlushTiff(tiff);
+                tiff.Dispose();
                 return true;
             }
             return false;
@@ -261,11 +262,11 @@ namespace PDFMover.Classes
         /// <summary>
         /// Round-trips the first page bitmap through a TIFF memory stream, then saves it with the
         /// MultiFrame flag. The returned Image remains the open multiframe encoder target that
-        /// later SaveAdd calls extend.
+        /// later SaveAdd calls extend; its memory stream stays open as long as the Image lives.
         /// </summary>
         private static Image CreateTiffFromBitmap(Image bitmap, string pathToTiff)
         {
-            using MemoryStream memoryStream = new MemoryStream();
+            MemoryStream memoryStream = new MemoryStream();
             bitmap.Save(memoryStream, ImageFormat.Tiff);
 
             Image? img = Image.FromStream(memoryStream);
@@ -420,9 +421,10 @@ namespace PDFMover.Classes
         internal static void GeneratePdfPageFromImage(PdfDocument doc, PdfPage page, string imgPath, float width, float height)
         {
             using Bitmap bitmap = Image.FromFile(imgPath, true) as Bitmap;
-            using PdfBitmap pdfBitmap = CreateBitmap(bitmap);
+            using PdfBitmap pdfBitmap = CreateBitmap(bitmap, out BitmapData bmpData);
             PdfImageObject image_object = PdfImageObject.Create(doc);
             image_object.Bitmap = pdfBitmap;
+            bitmap.UnlockBits(bmpData);  // the image object has taken its copy of the pixels
 
             var size = Calculate_FS_SIZEF(pdfBitmap.Width, pdfBitmap.Height, bitmap.HorizontalResolution, bitmap.VerticalResolution);
 
@@ -450,17 +452,16 @@ namespace PDFMover.Classes
         /// <summary>
         /// Creates a PdfBitmap from the pixel data of a GDI bitmap
         /// </summary>
-        private static PdfBitmap CreateBitmap(Bitmap image)
+        private static PdfBitmap CreateBitmap(Bitmap image, out BitmapData bmpData)
         {
             BitmapFormats pdfFormat;
             int[]? palette;
 
             PDFUtil.GetPdfFormat(image, out pdfFormat, out palette);
-            // The PdfBitmap is built on the locked pixel buffer's address and stride. The bits are
-            // unlocked straight after construction.
-            BitmapData bmpData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadOnly, image.PixelFormat);
+            // The PdfBitmap is built on the locked pixel buffer's address and stride. The caller
+            // unlocks the bits once the pixels have been taken over.
+            bmpData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadOnly, image.PixelFormat);
             PdfBitmap pdfBitmap = new PdfBitmap(image.Width, image.Height, pdfFormat, bmpData.Scan0, bmpData.Stride);
-            image.UnlockBits(bmpData);
 
             if (palette != null)
             {
@@ -678,7 +679,7 @@ namespace PDFMover.Classes
         internal static void SetTextObjectRectangle(PdfTextObject pdfTextObject, RectangleF rectangle)
         {
             FS_MATRIX matrix = pdfTextObject.Matrix;
-            matrix.Translate(matrix.e - rectangle.X, matrix.f - rectangle.Y);
+            matrix.Translate(rectangle.X - matrix.e, rectangle.Y - matrix.f);
             pdfTextObject.Matrix = matrix;
         }
 

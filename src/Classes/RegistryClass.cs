@@ -64,7 +64,8 @@ namespace PDFMover.Classes
             if (rk != null)
                 foreach (var skName in rk.GetSubKeyNames())
                 {
-                    var sk = rk.OpenSubKey(skName).OpenSubKey(searchKeyName);
+                    using var subKey = rk.OpenSubKey(skName);
+                    using var sk = subKey.OpenSubKey(searchKeyName);
                     var value = sk?.GetValue("");
                     if (value != null)
                         if (Directory.Exists(value.ToString()))
@@ -205,9 +206,9 @@ namespace PDFMover.Classes
 
             if (installedPath != null)
             {
-                if (File.Exists(Path.Combine(installedPath, "PDFXCview")))
+                if (File.Exists(Path.Combine(installedPath, "PDFXCview.exe")))
                 {
-                    return Path.Combine(installedPath, "PDFXCview");
+                    return Path.Combine(installedPath, "PDFXCview.exe");
                 }
             }
 
@@ -332,7 +333,7 @@ namespace PDFMover.Classes
         {
             var installLocation = UtilClass.ProgramFilesX64() + @"\PDF24\pdf24-DocTool.exe";
             var pdf24Path = (string)ReadValue(RegRootKeys.HKEY_LOCAL_MACHINE,
-                $@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\pdf24-DocTool.exeX", "", null);
+                $@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\pdf24-DocTool.exe", "", null);
 
             // The registry entry is preferred; the fixed Program Files location is only the
             // fallback.
@@ -420,10 +421,10 @@ namespace PDFMover.Classes
                                     "Application");
                             }
 
-                            // Reads the default value of UserChoice. The key is deleted only when
-                            // that value is non-empty and differs from appName.
+                            // Reads the Progid of UserChoice. The key is deleted only when that
+                            // value is non-empty and differs from appName.
                             var userachoice =
-                                (string)ReadValue(hkey, $@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice", "", null);
+                                (string)ReadValue(hkey, $@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice", "Progid", null);
 
                             if (!string.IsNullOrEmpty(userachoice) && !userachoice.Equals(appName))
                             {
@@ -574,7 +575,7 @@ namespace PDFMover.Classes
         {
             
             var rk = RegistryClass.GetRegistryRootKey(rootKey);
-            var sk = rk.OpenSubKey(keyPath);
+            using var sk = rk.OpenSubKey(keyPath);
             object value = defaultValue;
 
             if (sk != null)
@@ -612,7 +613,8 @@ namespace PDFMover.Classes
 
                         // If a segment is missing and may not be created, rk becomes null and
                         // stays null for the remaining segments, which leads to the exception
-                        // below.
+                        // below. Each opened parent key is closed when its child replaces it.
+                        if (i > 0) rk.Close();
                         rk = sk;
                     }
                 }
@@ -621,6 +623,7 @@ namespace PDFMover.Classes
             {
                 MessageBox.Show(
                     $"{uae.Message}", $"{appName}", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;  // the value belongs to no other key
             }
 
             if (rk != null)

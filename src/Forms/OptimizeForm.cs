@@ -123,13 +123,15 @@ public partial class OptimizeForm : Form
                             (int numChars, int numTextPages, int numPages) = PDFUtil.PdfTextCount(tempDoc);
                             Append2TBx("OCR completed (" + numChars + " characters on " + numTextPages + "/" + numPages + " pages).");
                         }
+                        btnOK.Enabled = true;
+                        btnOK.Focus();
+                        nothingToDo = false;
                     }
                     else
+                    {
                         Append2TBx("Tesseract OCR failed!");
-
-                    btnOK.Enabled = true;
-                    btnOK.Focus();
-                    nothingToDo = false;
+                        btnCancel.Focus();
+                    }
                 }
                 else
                 {
@@ -185,9 +187,9 @@ public partial class OptimizeForm : Form
     private void CbLanguage_SelectedIndexChanged(object sender, EventArgs e)
     {
         foreach (string p in lngDict.Keys)
-            if (lngDict[p] == cbLanguage.SelectedText)
+            if (p == (string)cbLanguage.SelectedItem)
             {
-                tesseractLanguage = p;
+                tesseractLanguage = lngDict[p];
                 break;
             }
     }

@@ -84,8 +84,11 @@ namespace Patagames.Pdf.Net
         public int Count => outlines.Count;
         public PdfBookmark this[int index] => PdfBookmark.For(doc, outlines[index]);
 
-        /// <summary>Enumerates a snapshot, so bookmarks may be removed inside foreach.</summary>
-        public IEnumerator<PdfBookmark> GetEnumerator() => outlines.Select(o => PdfBookmark.For(doc, o)).ToList().GetEnumerator();
+        /// <summary>Enumerates the level as it is now: a bookmark removed inside foreach moves the next one to its place.</summary>
+        public IEnumerator<PdfBookmark> GetEnumerator()
+        {
+            for (int i = 0; i < outlines.Count; i++) yield return PdfBookmark.For(doc, outlines[i]);
+        }
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         public int IndexOf(PdfBookmark bookmark) => outlines.IndexOf(bookmark.Outline);

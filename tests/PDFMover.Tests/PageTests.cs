@@ -119,6 +119,12 @@ public class PageTests
     {
         Ui.Config();
         string file = MakeWithBookmarks(Path.Combine(Pdfs.Folder("delete"), "five.pdf"));
+        // a second bookmark on the last page, right after the first one: both go with the page
+        using (var document = PdfSharp.Pdf.IO.PdfReader.Open(file, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+        {
+            document.Outlines.Insert(5, new PdfSharp.Pdf.PdfOutline("Bookmark 5b", document.Pages[4]));
+            document.Save(file);
+        }
         string question = null;
         WithForm(new[] { file }, form =>
         {
@@ -317,10 +323,21 @@ public class PageTests
                 ((RadioButton)get("radioBtnRes150")).Checked = true;
             }));
             Ui.Item(form, "blankPagetoolStripMenuItem").PerformClick();
+            // a file that is no image: the page stays blank, with a message
+            string notImage = Path.Combine(folder, "notes.jpg"), message = null;
+            File.WriteAllText(notImage, "no image");
+            Ui.OnDialog(Answer<BlankPageForm>(get =>
+            {
+                ((RadioButton)get("lastRadioButton")).Checked = true;
+                ((TextBox)get("textBox")).Text = notImage;
+            }, next: dialog => (message = Ui.Texts(dialog)) != null && Ui.Press(dialog, "OK")));
+            Ui.Item(form, "blankPagetoolStripMenuItem").PerformClick();
+            Assert.Contains("Error opening " + notImage, message);
             CloseAndSave(form);
         });
         using var saved = PdfDocument.Load(file);
-        Assert.Equal(3, saved.Pages.Count);
+        Assert.Equal(4, saved.Pages.Count);
+        Assert.Empty(saved.Pages[3].PageObjects);
         var box = saved.Pages[2].PageObjects.OfType<PdfImageObject>().Single().BoundingBox;
         Assert.Equal(144, box.right - box.left, 0);
         Assert.Equal((595 - 144) / 2f, box.left, 0);

@@ -105,6 +105,8 @@ public class ProgramTests
     public void DefaultAppIsSetForTheUserAndCheckedAtStart()
     {
         Ui.Config(("DefaultAppCheck", "true"));
+        // die Wahl eines anderen Programms (UserChoice) wird entfernt
+        using (var key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice")) key.SetValue("Progid", "OtherPDF");
         // beim Start gefragt: die Prüfung abgeschaltet (mit Hinweis) und abgebrochen
         var seen = new List<string>();
         Ui.WithMainForm(new string[0], form =>

@@ -185,17 +185,27 @@ public class SecurityTests
     {
         Ui.Config();
         string file = Pdfs.Make(Path.Combine(Pdfs.Folder("protect"), "protect.pdf"), 2);
+        string retry = null;
         Ui.WithMainForm(new[] { file }, form =>
         {
             Assert.True(Ui.Until(() => Viewer(form).Document != null));
             Ui.OnDialog(dialog =>
             {
                 ((ProtectForm)dialog).Password = "Geheim42";
-                Ui.OnDialog(confirm => confirm is ConfirmPasswordForm && (Ui.Get<TextBox>(confirm, "pwdTextBox").Text = "Geheim42") != null && Ui.Press(confirm, "OK"));
+                // in other letter case the confirmation does not match: the box is emptied for another try
+                Ui.OnDialog(confirm =>
+                {
+                    if (confirm is not ConfirmPasswordForm) return false;
+                    Ui.Get<TextBox>(confirm, "pwdTextBox").Text = "geheim42";
+                    Ui.OnDialog(again => again == confirm && (retry = Ui.Get<TextBox>(again, "pwdTextBox").Text) != null
+                        && (Ui.Get<TextBox>(again, "pwdTextBox").Text = "Geheim42") != null && Ui.Press(again, "OK"));
+                    return Ui.Press(confirm, "OK");
+                });
                 Ui.Get<Button>(dialog, "btnSave").PerformClick();
                 return true;
             });
             Ui.Item(form, "_protectMenuItem").PerformClick();
+            Assert.Equal("", retry);
             Assert.True(Ui.Get<bool>(form, "documentChanged"));
             Ui.OnDialog(dialog => Ui.Press(dialog, "Save"));
             Ui.Item(form, "_closeMenuItem").PerformClick();
