@@ -8,7 +8,7 @@ cd "$(dirname "$0")"
 dotnet build tests/PDFMover.Tests -c Release -nologo -v q -clp:ErrorsOnly
 out=tests/PDFMover.Tests/bin/Release/net48
 # The runner sits beside the program's files, so that Application.StartupPath is the program's folder.
-cp "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/* "$out"/
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/* "$out"/
 export MONO_IOMAP=all
 # The tests' settings stay out of the user's folders even before the tests point them at their own folder.
 export XDG_CONFIG_HOME=$(mktemp -d)
