@@ -30,7 +30,7 @@ namespace PDFMover
             pdfViewer.SelectAll();
         }
 
-        private void KopierenContextpMenuItem_Click(object sender, EventArgs e)
+        private void KopierenContextMenuItem_Click(object sender, EventArgs e)
         {
             // über einem Link dessen Adresse, sonst der markierte Text
             string text = contextMenuPdfViewer_SavedLink.Length > 0 ? contextMenuPdfViewer_SavedLink : pdfViewer.SelectedText;

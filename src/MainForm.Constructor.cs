@@ -32,7 +32,7 @@ namespace PDFMover
             get { return httpClient; }
         }
 
-        internal static int SannedImageDPI
+        internal static int ScannedImageDPI
         {
             get { return scannedImageDPI; }
         }
@@ -196,9 +196,9 @@ namespace PDFMover
             progList = new List<string>();
             appList = new List<string>();
 
-            fileList_0 = string.Empty;
-            folderList_0 = string.Empty;
-            favoriteList_0 = string.Empty;
+            lastFile = string.Empty;
+            lastFolder = string.Empty;
+            firstFavorite = string.Empty;
 
             // Derives the backup path by replacing the last three characters of the configuration
             // path with "bak", so this assumes a three-letter extension: "PDFMover.xml" becomes
@@ -532,9 +532,9 @@ namespace PDFMover
                     string readmePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, lngReadMePDF);
                     if (File.Exists(readmePath)) fileInfo = new FileInfo(readmePath);
                 }
-                else if (reloadAtStartBool && File.Exists(fileList_0))
+                else if (reloadAtStartBool && File.Exists(lastFile))
                 {
-                    fileInfo = new FileInfo(fileList_0);
+                    fileInfo = new FileInfo(lastFile);
                 }                    
             }
 

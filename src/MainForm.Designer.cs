@@ -291,7 +291,7 @@ public partial class MainForm : Form
         printTimer = new System.Windows.Forms.Timer(components);
         timerRotationForm = new System.Windows.Forms.Timer(components);
         linkToolTip = new System.Windows.Forms.ToolTip(components);
-        timerCoypData = new System.Windows.Forms.Timer(components);
+        timerCopyData = new System.Windows.Forms.Timer(components);
         ((System.ComponentModel.ISupportInitialize)splitContainer).BeginInit();
         splitContainer.Panel1.SuspendLayout();
         splitContainer.Panel2.SuspendLayout();
@@ -760,7 +760,7 @@ public partial class MainForm : Form
         kopierenContextMenuItem.ShortcutKeyDisplayString = "Ctrl+C";
         kopierenContextMenuItem.Size = new System.Drawing.Size(237, 22);
         kopierenContextMenuItem.Text = "Copy";
-        kopierenContextMenuItem.Click += KopierenContextpMenuItem_Click;
+        kopierenContextMenuItem.Click += KopierenContextMenuItem_Click;
         // 
         // allesAuswählenContextMenuItem
         // 
@@ -2394,7 +2394,7 @@ public partial class MainForm : Form
         _toolStripFirst.Name = "_toolStripFirst";
         _toolStripFirst.Size = new System.Drawing.Size(23, 24);
         _toolStripFirst.ToolTipText = "Show first page (Home)";
-        _toolStripFirst.Click += TolStripFirst_Click;
+        _toolStripFirst.Click += ToolStripFirst_Click;
         // 
         // _toolStripPrevious
         // 
@@ -2666,10 +2666,10 @@ public partial class MainForm : Form
         timerRotationForm.Interval = 10;
         timerRotationForm.Tick += TimerRotationForm_Tick;
         // 
-        // timerCoypData
+        // timerCopyData
         // 
-        timerCoypData.Interval = 10;
-        timerCoypData.Tick += TimerCoypData_Tick;
+        timerCopyData.Interval = 10;
+        timerCopyData.Tick += TimerCopyData_Tick;
         // 
         // MainForm
         // 

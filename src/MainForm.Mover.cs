@@ -177,7 +177,7 @@ namespace PDFMover
 
             string dest = ResolveNameClash(Path.Combine(folder, fileInfo.Name));
             if (dest == null || SameFile(dest, source) || !TransferFile(source, dest, copy)) return;
-            folderList_0 = FullFolder(folder);
+            lastFolder = FullFolder(folder);
 
             if (copy)
             {
@@ -188,7 +188,7 @@ namespace PDFMover
             }
             SetDocumentFile(dest);
             // Der Überwachungsordner von MoLi* holt die Datei gleich ab: dann nicht umbenennen.
-            if (autoRenameDialog && !UtilClass.MoLiStarWatchFolderEquals(folderList_0)) RenameFile();
+            if (autoRenameDialog && !UtilClass.MoLiStarWatchFolderEquals(lastFolder)) RenameFile();
             if (nextAfterDelDialog) OpenNextFile(next, sourceFolder);
         }
 
@@ -197,7 +197,7 @@ namespace PDFMover
             if (fileInfo == null) return;
             downShift_FolderSelectForm = ShiftPressed;
             folderBrowserDialog.Description = downShift_FolderSelectForm ? lngTextForCOPY : lngTextForMOVE;
-            folderBrowserDialog.SelectedPath = Directory.Exists(folderList_0) ? folderList_0 : fileInfo.DirectoryName;
+            folderBrowserDialog.SelectedPath = Directory.Exists(lastFolder) ? lastFolder : fileInfo.DirectoryName;
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK) MoveOrCopyFile(folderBrowserDialog.SelectedPath, downShift_FolderSelectForm);
         }
 
@@ -310,7 +310,7 @@ namespace PDFMover
             }
             if (folderList.Count >= maxFolder) return false;
             folderList.Add(folder);
-            if (folderList.Count == 1) folderList_0 = folder;
+            if (folderList.Count == 1) lastFolder = folder;
             UpdateFolderMenuItems();
             return true;
         }
@@ -341,7 +341,7 @@ namespace PDFMover
             {
                 if (!folderList.Remove(folder)) MessageBox.Show(folder + Environment.NewLine + msgDeleteStringNotFoundInFolderList, appName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            if (!folderList.Contains(folderList_0)) folderList_0 = folderList.FirstOrDefault() ?? string.Empty;
+            if (!folderList.Contains(lastFolder)) lastFolder = folderList.FirstOrDefault() ?? string.Empty;
             UpdateFolderMenuItems();
         }
 

@@ -37,14 +37,14 @@ namespace PDFMover
             fileList.RemoveAll(entry => ListPath(entry).Equals(path, StringComparison.OrdinalIgnoreCase));
             fileList.Insert(0, DateTime.UtcNow.ToString(dateFormat, CultureInfo.InvariantCulture) + "|" + path);
             if (fileList.Count > maxFiles) fileList.RemoveRange(maxFiles, fileList.Count - maxFiles);
-            fileList_0 = path;
+            lastFile = path;
             UpdateRecentFilesMenu();
         }
 
         private void RemoveFromFileList(string path)
         {
             fileList.RemoveAll(entry => ListPath(entry).Equals(path, StringComparison.OrdinalIgnoreCase));
-            fileList_0 = fileList.Count > 0 ? ListPath(fileList[0]) : string.Empty;
+            lastFile = fileList.Count > 0 ? ListPath(fileList[0]) : string.Empty;
             UpdateRecentFilesMenu();
         }
 
@@ -215,7 +215,7 @@ namespace PDFMover
         private void StartBottomLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             fileList.Clear();
-            fileList_0 = string.Empty;
+            lastFile = string.Empty;
             UpdateRecentFilesMenu();
         }
 

@@ -148,12 +148,12 @@ namespace PDFMover
             fileList = GetConfigList("FileDef", maxFiles);
             recentFolderList = GetConfigList("RecentDef", maxRecent);
             progList = GetConfigList("ProgDef", maxProgs);
-            fileList_0 = fileList.Count > 0 ? ListPath(fileList[0]) : string.Empty;
+            lastFile = fileList.Count > 0 ? ListPath(fileList[0]) : string.Empty;
             UpdateRecentFilesMenu();
-            folderList_0 = folderList.FirstOrDefault() ?? string.Empty;
+            lastFolder = folderList.FirstOrDefault() ?? string.Empty;
             UpdateFolderMenuItems();
             UpdateProgramMenuItems();
-            favoriteList_0 = favoriteList.FirstOrDefault() ?? string.Empty;
+            firstFavorite = favoriteList.FirstOrDefault() ?? string.Empty;
             FavoritesChanged(-1);
 
             pdfViewer.CurrentPageHighlightColor = currentPageHighlightColor;

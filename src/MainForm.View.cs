@@ -230,13 +230,13 @@ namespace PDFMover
             {
                 // Die Daten werden erst nach dem Ende des Ziehens übernommen, damit die Quelle nicht wartet.
                 tempFile = files[0];
-                timerCoypData.Start();
+                timerCopyData.Start();
             }
         }
 
-        private void TimerCoypData_Tick(object sender, EventArgs e)
+        private void TimerCopyData_Tick(object sender, EventArgs e)
         {
-            timerCoypData.Stop();
+            timerCopyData.Stop();
             OpenDocument(tempFile);
         }
 
@@ -270,7 +270,7 @@ namespace PDFMover
             GoToPage(pageCount - 1);
         }
 
-        private void TolStripFirst_Click(object sender, EventArgs e)
+        private void ToolStripFirst_Click(object sender, EventArgs e)
         {
             ErsteSeiteToolStripMenuItem_Click(sender, e);
         }

@@ -276,11 +276,11 @@ namespace PDFMover
          * ************************************************************************************************************/
 
         // aktuelle Datei-Namen als TAB-getrennte Strings zusammenfassen, Reihenfolge wie im Outlook-Ausgabe, mit TAB als Trennzeichen
-        private string fileList_0;
+        private string lastFile;
         // aktuelle Zielordner als TAB-getrennte Strings zusammenfassen, Reihenfolge identisch mit fileList 
-        private string folderList_0;
+        private string lastFolder;
         // aktuelle Favoriten-Zielordner als TAB-getrennte Strings zusammenfassen
-        private string favoriteList_0;
+        private string firstFavorite;
 
         // .bak erweitern
         private readonly string bakPath;
@@ -871,7 +871,7 @@ namespace PDFMover
         private System.Windows.Forms.ToolStripButton _toolStripFax;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripMenuItem adjustBookmarkDestMenuItem;
-        private System.Windows.Forms.Timer timerCoypData;
+        private System.Windows.Forms.Timer timerCopyData;
         private System.Windows.Forms.ToolStripMenuItem moveUpBookmarkMenuItem;
         private System.Windows.Forms.ToolStripMenuItem moveDnBookmarkMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator43;

@@ -116,19 +116,19 @@ public class StartForm : Form
         using GraphicsPath graphicsPath = new();
         // Corner arcs are 20x20 to match radius. The right and bottom arcs sit 2 px inside the
         // edge, so for 486x301 they start at x 464 and y 279.
-        Rectangle rectangle = new (ClientRectangle.Location, new Size(20, 20));
-        Rectangle rectangle2 = rectangle;
-        Rectangle rect = rectangle;
-        Rectangle rect2 = rectangle;
-        graphicsPath.AddArc(rectangle, 180f, 90f);
-        rectangle2.X = ClientRectangle.Right - radius - 2;
-        graphicsPath.AddArc(rectangle2, 270f, 90f);
-        rect.X = ClientRectangle.Right - radius - 2;
-        rect.Y = ClientRectangle.Bottom - radius - 2;
-        graphicsPath.AddArc(rect, 0f, 90f);
-        rect2.Y = ClientRectangle.Bottom - radius - 2;
-        rect2.X = ClientRectangle.Left;
-        graphicsPath.AddArc(rect2, 90f, 90f);
+        Rectangle topLeft = new (ClientRectangle.Location, new Size(20, 20));
+        Rectangle topRight = topLeft;
+        Rectangle bottomRight = topLeft;
+        Rectangle bottomLeft = topLeft;
+        graphicsPath.AddArc(topLeft, 180f, 90f);
+        topRight.X = ClientRectangle.Right - radius - 2;
+        graphicsPath.AddArc(topRight, 270f, 90f);
+        bottomRight.X = ClientRectangle.Right - radius - 2;
+        bottomRight.Y = ClientRectangle.Bottom - radius - 2;
+        graphicsPath.AddArc(bottomRight, 0f, 90f);
+        bottomLeft.Y = ClientRectangle.Bottom - radius - 2;
+        bottomLeft.X = ClientRectangle.Left;
+        graphicsPath.AddArc(bottomLeft, 90f, 90f);
         graphicsPath.CloseFigure();
         using Pen pen = new(Color.White, 5f);
         e.Graphics.DrawPath(pen, graphicsPath);

@@ -26,11 +26,11 @@ namespace PDFMover
     internal class UtilClass
     {
         /// <summary>
-        /// Read once when the type is first used, so a later change to MainForm.SannedImageDPI
+        /// Read once when the type is first used, so a later change to MainForm.ScannedImageDPI
         /// never reaches engines created afterwards. The CLR type of each value decides which
         /// TryGet call CheckInitVariables uses, so an int key must stay boxed as int.
         /// </summary>
-        private static readonly Dictionary<string, object> initVars = new Dictionary<string, object>() { { "user_defined_dpi", MainForm.SannedImageDPI }, { "jpg_quality", 75 } };
+        private static readonly Dictionary<string, object> initVars = new Dictionary<string, object>() { { "user_defined_dpi", MainForm.ScannedImageDPI }, { "jpg_quality", 75 } };
         /// <summary>
         /// Only checks that each init key can be read back from the engine. The read value is
         /// discarded. It runs on the OCR worker thread.

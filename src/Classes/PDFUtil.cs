@@ -206,7 +206,7 @@ namespace PDFMover.Classes
         }
 
         /// <summary>
-        /// Renders each page at the scan resolution (MainForm.SannedImageDPI, which the OCR is told
+        /// Renders each page at the scan resolution (MainForm.ScannedImageDPI, which the OCR is told
         /// as the images' resolution) on a white background. The first page creates the TIFF file
         /// and later pages are appended as frames. Returns false only when the document has no
         /// pages.
@@ -215,7 +215,7 @@ namespace PDFMover.Classes
         {
             Image tiff = null;
             // At 96 dpi the OCR, told 300 dpi, made the searchable PDF's pages a third of their size.
-            int dpi = MainForm.SannedImageDPI;
+            int dpi = MainForm.ScannedImageDPI;
 
             foreach (PdfPage page in doc.Pages)
             {
@@ -546,7 +546,7 @@ namespace PDFMover.Classes
         /// count of words. The second is the number of pages with any text, and the third is the
         /// page count.
         /// </summary>
-        internal static (int words, int textPages, int totalPages) PdfTextCount(PdfDocument doc)
+        internal static (int chars, int textPages, int totalPages) PdfTextCount(PdfDocument doc)
         {
             int textCount = 0;
             int pagesCount = 0;
@@ -883,10 +883,10 @@ namespace PDFMover.Classes
         /// </summary>
         private static PdfTypeStream CreateStream(PdfDocument doc, PdfPage page)
         {
-            PdfIndirectList one = PdfIndirectList.FromPdfDocument(doc);
+            PdfIndirectList indirectList = PdfIndirectList.FromPdfDocument(doc);
             PdfTypeStream stream = PdfTypeStream.Create();
-            int objNumber = one.Add(stream);
-            PdfTypeIndirect indir = PdfTypeIndirect.Create(one, objNumber);
+            int objNumber = indirectList.Add(stream);
+            PdfTypeIndirect indir = PdfTypeIndirect.Create(indirectList, objNumber);
             page.Dictionary["Contents"] = indir;
             return stream;
         }

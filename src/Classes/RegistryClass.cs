@@ -423,10 +423,10 @@ namespace PDFMover.Classes
 
                             // Reads the Progid of UserChoice. The key is deleted only when that
                             // value is non-empty and differs from appName.
-                            var userachoice =
+                            var userChoice =
                                 (string)ReadValue(hkey, $@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice", "Progid", null);
 
-                            if (!string.IsNullOrEmpty(userachoice) && !userachoice.Equals(appName))
+                            if (!string.IsNullOrEmpty(userChoice) && !userChoice.Equals(appName))
                             {
                                 DeleteKey(hkey, $@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
                             }
@@ -458,8 +458,8 @@ namespace PDFMover.Classes
         /// </summary>
         public static bool IsExeAssociatedMinimal()
         {
-            bool value1 = false;
-            bool value2 = false;
+            bool userAssociated = false;
+            bool machineAssociated = false;
 
             var progid = (string)ReadValue(RegRootKeys.HKCU,
                 @"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice", "Progid", null);
@@ -494,7 +494,7 @@ namespace PDFMover.Classes
                     fileOpenCommand.Trim('"').StartsWith(Application.ExecutablePath,
                         StringComparison.OrdinalIgnoreCase))
                 {
-                    value1 = true;
+                    userAssociated = true;
                 }
 
                 var progidHLM = (string)ReadValue(RegRootKeys.HKLM,
@@ -509,10 +509,10 @@ namespace PDFMover.Classes
                     fileOpenCommandHLM.Trim('"').StartsWith(Application.ExecutablePath,
                         StringComparison.OrdinalIgnoreCase))
                 {
-                    value2 = true;
+                    machineAssociated = true;
                 }
 
-                if (value1 || value2)
+                if (userAssociated || machineAssociated)
                 {
                     return true;
                 }

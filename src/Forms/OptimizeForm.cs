@@ -88,8 +88,8 @@ public partial class OptimizeForm : Form
     {
         // Holds the pages that already carry text; if every page does, OCR is skipped and OK stays
         // disabled.
-        var previousPages = PDFUtil.PdfHasText(pdfDoc!);
-        if (pdfDoc!.Pages.Count == previousPages.Count)
+        var pagesWithText = PDFUtil.PdfHasText(pdfDoc!);
+        if (pdfDoc!.Pages.Count == pagesWithText.Count)
         {
             Append2TBx("All pages already have text.");
             btnCancel.Focus();
