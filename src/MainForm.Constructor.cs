@@ -255,7 +255,7 @@ namespace PDFMover
             offsetPixel = 25;
             maxFiles = 64;
             maxVisibleFiles = 20;
-            maxFavorite = WM_KEYDOWN;
+            maxFavorite = 256;
             maxFolder = 64;
             maxRecent = 16;
             maxProgs = 16;

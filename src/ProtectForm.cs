@@ -96,8 +96,8 @@ public class ProtectForm : Form
         base.OnHandleCreated(e);
         // Sent only after base.OnHandleCreated, because textBox.Handle must refer to the native
         // window by then.
-        NativeMethods.SendMessage(textBox.Handle, 0xD3, 0x1, 6);
-        NativeMethods.SendMessage(textBox.Handle, 0xD3, 0x2, 196608);
+        NativeMethods.SendMessage(textBox.Handle, NativeMethods.EM_SETMARGINS, 0x1, 6);
+        NativeMethods.SendMessage(textBox.Handle, NativeMethods.EM_SETMARGINS, 0x2, 196608);
     }
 
     private void SetTextFromResource()
@@ -129,15 +129,15 @@ public class ProtectForm : Form
             btnShowHide.Image = Properties.Resources.eyeHide;
             // Toggling UseSystemPasswordChar makes WinForms recreate the native handle, which
             // drops the settings above, so they are sent again in both branches.
-            NativeMethods.SendMessage(textBox.Handle, 0xD3, 0x1, 6);
-            NativeMethods.SendMessage(textBox.Handle, 0xD3, 0x2, 196608);
+            NativeMethods.SendMessage(textBox.Handle, NativeMethods.EM_SETMARGINS, 0x1, 6);
+            NativeMethods.SendMessage(textBox.Handle, NativeMethods.EM_SETMARGINS, 0x2, 196608);
         }
         else
         {
             textBox.UseSystemPasswordChar = PasswordPropertyTextAttribute.Yes.Password;
             btnShowHide.Image = Properties.Resources.eyeShow;
-            NativeMethods.SendMessage(textBox.Handle, 0xD3, 0x1, 6);
-            NativeMethods.SendMessage(textBox.Handle, 0xD3, 0x2, 196608);
+            NativeMethods.SendMessage(textBox.Handle, NativeMethods.EM_SETMARGINS, 0x1, 6);
+            NativeMethods.SendMessage(textBox.Handle, NativeMethods.EM_SETMARGINS, 0x2, 196608);
         }
         textBox.Focus();
     }

@@ -116,7 +116,7 @@ public class StartForm : Form
         using GraphicsPath graphicsPath = new();
         // Corner arcs are 20x20 to match radius. The right and bottom arcs sit 2 px inside the
         // edge, so for 486x301 they start at x 464 and y 279.
-        Rectangle topLeft = new (ClientRectangle.Location, new Size(20, 20));
+        Rectangle topLeft = new (ClientRectangle.Location, new Size(radius, radius));
         Rectangle topRight = topLeft;
         Rectangle bottomRight = topLeft;
         Rectangle bottomLeft = topLeft;

@@ -276,7 +276,7 @@ namespace PDFMover.Classes
             var encoderParams = new EncoderParameters(2);
             // Compression value 2 is passed straight to the GDI+ TIFF encoder. The same value is
             // repeated for each appended frame.
-            EncoderParameter encoderSave = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, 2L);
+            EncoderParameter encoderSave = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)EncoderValue.CompressionLZW);
             encoderParams.Param[0] = encoderSave;
             encoderSave = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.MultiFrame);
             encoderParams.Param[1] = encoderSave;
@@ -293,7 +293,7 @@ namespace PDFMover.Classes
         {
             EncoderParameters ep = new EncoderParameters(3);
             EncoderParameter evFrame = new EncoderParameter(System.Drawing.Imaging.Encoder.SaveFlag, (long)EncoderValue.FrameDimensionPage);
-            EncoderParameter evCompression = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, 2L);
+            EncoderParameter evCompression = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)EncoderValue.CompressionLZW);
             EncoderParameter evQuality = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);
             ep.Param[0] = evCompression;
             ep.Param[1] = evFrame;

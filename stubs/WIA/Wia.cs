@@ -245,7 +245,7 @@ namespace WIA
             form.CancelButton = cancel;
             if (form.ShowDialog() != DialogResult.OK)
                 return CancelError ? throw new COMException("The user cancelled.", unchecked((int)0x80210064)) : null;
-            object[] values = { new[] { 1, 2, 4 }[intent.SelectedIndex], (int)dpi.Value, (int)dpi.Value };
+            object[] values = { (int)new[] { WiaImageIntent.ColorIntent, WiaImageIntent.GrayscaleIntent, WiaImageIntent.TextIntent }[intent.SelectedIndex], (int)dpi.Value, (int)dpi.Value };
             for (int i = 0; i < 3; i++) item.Properties.get_Item(6146 + i).set_Value(ref values[i]);
             return new Items(item);
         }
