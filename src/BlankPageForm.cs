@@ -194,7 +194,7 @@ namespace PDFMover
             {
                 // Wenn eine Bilddatei vorhanden ist, Control aktivieren
                 radioBtnResPrint.Enabled = radioBtnRes150.Enabled = radioBtnResScreen.Enabled = lblResolution.Enabled =
-                    textBox.Text.Length > 0 ? true : false;  // RadioButtons für Auflösung können gewählt werden
+                    textBox.Text.Length > 0;  // RadioButtons für Auflösung können gewählt werden
 
                 // Aufgrund der Auflözung das annähernst geeignetste RadioButton aktivieren 
                 System.Drawing.Image image = null;

@@ -419,7 +419,7 @@ public partial class MainForm : Form
         // 
         // deleteCurrentPageToolStripMenuItem
         // 
-        deleteCurrentPageToolStripMenuItem.Image = (System.Drawing.Image)Resources.Delete16;
+        deleteCurrentPageToolStripMenuItem.Image = Resources.Delete16;
         deleteCurrentPageToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         deleteCurrentPageToolStripMenuItem.Name = "deleteCurrentPageToolStripMenuItem";
         deleteCurrentPageToolStripMenuItem.ShortcutKeyDisplayString = "Alt+Del";
@@ -479,7 +479,7 @@ public partial class MainForm : Form
         // 
         // renameFavoriteMenuItem
         // 
-        renameFavoriteMenuItem.Image = (System.Drawing.Image)Resources.Rename16;
+        renameFavoriteMenuItem.Image = Resources.Rename16;
         renameFavoriteMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         renameFavoriteMenuItem.Name = "renameFavoriteMenuItem";
         renameFavoriteMenuItem.ShortcutKeyDisplayString = "F2";
@@ -519,7 +519,7 @@ public partial class MainForm : Form
         // 
         // highlightColorContextMenuItem
         // 
-        highlightColorContextMenuItem.Image = (System.Drawing.Image)Resources.Color16;
+        highlightColorContextMenuItem.Image = Resources.Color16;
         highlightColorContextMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         highlightColorContextMenuItem.Name = "highlightColorContextMenuItem";
         highlightColorContextMenuItem.Size = new System.Drawing.Size(216, 22);
@@ -575,7 +575,7 @@ public partial class MainForm : Form
         // 
         // moveUpBookmarkMenuItem
         // 
-        moveUpBookmarkMenuItem.Image = (System.Drawing.Image)Resources.moveup16;
+        moveUpBookmarkMenuItem.Image = Resources.moveup16;
         moveUpBookmarkMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         moveUpBookmarkMenuItem.Name = "moveUpBookmarkMenuItem";
         moveUpBookmarkMenuItem.ShortcutKeyDisplayString = "Alt+Up";
@@ -585,7 +585,7 @@ public partial class MainForm : Form
         // 
         // moveDnBookmarkMenuItem
         // 
-        moveDnBookmarkMenuItem.Image = (System.Drawing.Image)Resources.movedn16;
+        moveDnBookmarkMenuItem.Image = Resources.movedn16;
         moveDnBookmarkMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         moveDnBookmarkMenuItem.Name = "moveDnBookmarkMenuItem";
         moveDnBookmarkMenuItem.ShortcutKeyDisplayString = "Alt+Down";
@@ -600,7 +600,7 @@ public partial class MainForm : Form
         // 
         // deleteThisBookmarkToolStripMenuItem
         // 
-        deleteThisBookmarkToolStripMenuItem.Image = (System.Drawing.Image)Resources.Delete16;
+        deleteThisBookmarkToolStripMenuItem.Image = Resources.Delete16;
         deleteThisBookmarkToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         deleteThisBookmarkToolStripMenuItem.Name = "deleteThisBookmarkToolStripMenuItem";
         deleteThisBookmarkToolStripMenuItem.ShortcutKeyDisplayString = "Del";
@@ -610,7 +610,7 @@ public partial class MainForm : Form
         // 
         // deleteAllBookmarksToolStripMenuItem
         // 
-        deleteAllBookmarksToolStripMenuItem.Image = (System.Drawing.Image)Resources.DeleteAll;
+        deleteAllBookmarksToolStripMenuItem.Image = Resources.DeleteAll;
         deleteAllBookmarksToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         deleteAllBookmarksToolStripMenuItem.Name = "deleteAllBookmarksToolStripMenuItem";
         deleteAllBookmarksToolStripMenuItem.ShortcutKeyDisplayString = "Shift+Del";
@@ -625,7 +625,7 @@ public partial class MainForm : Form
         // 
         // editBookmarkNodeToolStripMenuItem
         // 
-        editBookmarkNodeToolStripMenuItem.Image = (System.Drawing.Image)Resources.TextBox16;
+        editBookmarkNodeToolStripMenuItem.Image = Resources.TextBox16;
         editBookmarkNodeToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         editBookmarkNodeToolStripMenuItem.Name = "editBookmarkNodeToolStripMenuItem";
         editBookmarkNodeToolStripMenuItem.ShortcutKeyDisplayString = "F2";
@@ -635,7 +635,7 @@ public partial class MainForm : Form
         // 
         // addNewRootNodeMenuItem
         // 
-        addNewRootNodeMenuItem.Image = (System.Drawing.Image)Resources.PageNew16;
+        addNewRootNodeMenuItem.Image = Resources.PageNew16;
         addNewRootNodeMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         addNewRootNodeMenuItem.Name = "addNewRootNodeMenuItem";
         addNewRootNodeMenuItem.ShortcutKeyDisplayString = "Ins";
@@ -650,7 +650,7 @@ public partial class MainForm : Form
         // 
         // adjustBookmarkDestMenuItem
         // 
-        adjustBookmarkDestMenuItem.Image = (System.Drawing.Image)Resources.PageHeight16;
+        adjustBookmarkDestMenuItem.Image = Resources.PageHeight16;
         adjustBookmarkDestMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         adjustBookmarkDestMenuItem.Name = "adjustBookmarkDestMenuItem";
         adjustBookmarkDestMenuItem.ShortcutKeyDisplayString = "Alt+Enter";
@@ -660,7 +660,7 @@ public partial class MainForm : Form
         // 
         // deleteDestinationToolStripMenuItem
         // 
-        deleteDestinationToolStripMenuItem.Image = (System.Drawing.Image)Resources.PageDelete16;
+        deleteDestinationToolStripMenuItem.Image = Resources.PageDelete16;
         deleteDestinationToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         deleteDestinationToolStripMenuItem.Name = "deleteDestinationToolStripMenuItem";
         deleteDestinationToolStripMenuItem.ShortcutKeyDisplayString = "Alt+Del";
@@ -735,7 +735,7 @@ public partial class MainForm : Form
         // 
         // imageCopyMenuItem
         // 
-        imageCopyMenuItem.Image = (System.Drawing.Image)Resources.Clipboard16;
+        imageCopyMenuItem.Image = Resources.Clipboard16;
         imageCopyMenuItem.ImageTransparentColor = System.Drawing.Color.Black;
         imageCopyMenuItem.Name = "imageCopyMenuItem";
         imageCopyMenuItem.ShortcutKeyDisplayString = "Ctrl+C";
@@ -745,7 +745,7 @@ public partial class MainForm : Form
         // 
         // imageSaveMenuItem
         // 
-        imageSaveMenuItem.Image = (System.Drawing.Image)Resources.Save16;
+        imageSaveMenuItem.Image = Resources.Save16;
         imageSaveMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         imageSaveMenuItem.Name = "imageSaveMenuItem";
         imageSaveMenuItem.Size = new System.Drawing.Size(237, 22);
@@ -789,7 +789,7 @@ public partial class MainForm : Form
         // 
         // strikeoutContextMenuItem
         // 
-        strikeoutContextMenuItem.Image = (System.Drawing.Image)Resources.strikeThrough16;
+        strikeoutContextMenuItem.Image = Resources.strikeThrough16;
         strikeoutContextMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         strikeoutContextMenuItem.Name = "strikeoutContextMenuItem";
         strikeoutContextMenuItem.ShortcutKeyDisplayString = "Ctrl+I";
@@ -799,7 +799,7 @@ public partial class MainForm : Form
         // 
         // freetextContextMenuItem
         // 
-        freetextContextMenuItem.Image = (System.Drawing.Image)Resources.TextBox16;
+        freetextContextMenuItem.Image = Resources.TextBox16;
         freetextContextMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         freetextContextMenuItem.Name = "freetextContextMenuItem";
         freetextContextMenuItem.Size = new System.Drawing.Size(237, 22);
@@ -808,7 +808,7 @@ public partial class MainForm : Form
         // 
         // commentContextMenuItem
         // 
-        commentContextMenuItem.Image = (System.Drawing.Image)Resources.Note16;
+        commentContextMenuItem.Image = Resources.Note16;
         commentContextMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         commentContextMenuItem.Name = "commentContextMenuItem";
         commentContextMenuItem.Size = new System.Drawing.Size(237, 22);
@@ -826,7 +826,7 @@ public partial class MainForm : Form
         // 
         // removeStrikeoutContextMenuItem
         // 
-        removeStrikeoutContextMenuItem.Image = (System.Drawing.Image)Resources.strikeRemove16;
+        removeStrikeoutContextMenuItem.Image = Resources.strikeRemove16;
         removeStrikeoutContextMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         removeStrikeoutContextMenuItem.Name = "removeStrikeoutContextMenuItem";
         removeStrikeoutContextMenuItem.Size = new System.Drawing.Size(237, 22);
@@ -835,7 +835,7 @@ public partial class MainForm : Form
         // 
         // removeFreetextContextMenuItem
         // 
-        removeFreetextContextMenuItem.Image = (System.Drawing.Image)Resources.Delete16;
+        removeFreetextContextMenuItem.Image = Resources.Delete16;
         removeFreetextContextMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         removeFreetextContextMenuItem.Name = "removeFreetextContextMenuItem";
         removeFreetextContextMenuItem.Size = new System.Drawing.Size(237, 22);
@@ -844,7 +844,7 @@ public partial class MainForm : Form
         // 
         // removeCommentContextMenuItem
         // 
-        removeCommentContextMenuItem.Image = (System.Drawing.Image)Resources.UnComment16;
+        removeCommentContextMenuItem.Image = Resources.UnComment16;
         removeCommentContextMenuItem.Name = "removeCommentContextMenuItem";
         removeCommentContextMenuItem.Size = new System.Drawing.Size(237, 22);
         removeCommentContextMenuItem.Text = "Remove Sticky Note";
@@ -857,7 +857,7 @@ public partial class MainForm : Form
         // 
         // annotPropertiesContextMenuItem
         // 
-        annotPropertiesContextMenuItem.Image = (System.Drawing.Image)Resources.Summary16;
+        annotPropertiesContextMenuItem.Image = Resources.Summary16;
         annotPropertiesContextMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         annotPropertiesContextMenuItem.Name = "annotPropertiesContextMenuItem";
         annotPropertiesContextMenuItem.Size = new System.Drawing.Size(237, 22);
@@ -936,7 +936,7 @@ public partial class MainForm : Form
         // 
         // contextMenuItemSidebarWidth
         // 
-        contextMenuItemSidebarWidth.Image = (System.Drawing.Image)Resources.Thumbs16;
+        contextMenuItemSidebarWidth.Image = Resources.Thumbs16;
         contextMenuItemSidebarWidth.ImageTransparentColor = System.Drawing.Color.White;
         contextMenuItemSidebarWidth.Name = "contextMenuItemSidebarWidth";
         contextMenuItemSidebarWidth.ShortcutKeyDisplayString = "Shift+Ctrl+B";
@@ -1124,7 +1124,7 @@ public partial class MainForm : Form
         // 
         // openStartListviewMenuItem
         // 
-        openStartListviewMenuItem.Image = (System.Drawing.Image)Resources.OpenFile16;
+        openStartListviewMenuItem.Image = Resources.OpenFile16;
         openStartListviewMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         openStartListviewMenuItem.Name = "openStartListviewMenuItem";
         openStartListviewMenuItem.Size = new System.Drawing.Size(103, 22);
@@ -1253,7 +1253,7 @@ public partial class MainForm : Form
         // 
         // scannerMenuItem
         // 
-        scannerMenuItem.Image = (System.Drawing.Image)Resources.scanner16;
+        scannerMenuItem.Image = Resources.scanner16;
         scannerMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         scannerMenuItem.Name = "scannerMenuItem";
         scannerMenuItem.ShortcutKeyDisplayString = "Ctrl+N";
@@ -1285,7 +1285,7 @@ public partial class MainForm : Form
         // recentOpenMenuItem
         // 
         recentOpenMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { reopenFileRecentMenuItem, reopenClosedFileSeparator, viewAllRecentFilesSeparator, viewAllRecentMenuItem });
-        recentOpenMenuItem.Image = (System.Drawing.Image)Resources.recent16;
+        recentOpenMenuItem.Image = Resources.recent16;
         recentOpenMenuItem.ImageTransparentColor = System.Drawing.Color.White;
         recentOpenMenuItem.Name = "recentOpenMenuItem";
         recentOpenMenuItem.Size = new System.Drawing.Size(281, 22);
@@ -1293,7 +1293,7 @@ public partial class MainForm : Form
         // 
         // reopenFileRecentMenuItem
         // 
-        reopenFileRecentMenuItem.Image = (System.Drawing.Image)Resources.reopen16;
+        reopenFileRecentMenuItem.Image = Resources.reopen16;
         reopenFileRecentMenuItem.ImageTransparentColor = System.Drawing.Color.White;
         reopenFileRecentMenuItem.Name = "reopenFileRecentMenuItem";
         reopenFileRecentMenuItem.ShortcutKeyDisplayString = "Shift+F12/Shift+Ctrl+Enter";
@@ -1313,7 +1313,7 @@ public partial class MainForm : Form
         // 
         // viewAllRecentMenuItem
         // 
-        viewAllRecentMenuItem.Image = (System.Drawing.Image)Resources.recent16;
+        viewAllRecentMenuItem.Image = Resources.recent16;
         viewAllRecentMenuItem.ImageTransparentColor = System.Drawing.Color.White;
         viewAllRecentMenuItem.Name = "viewAllRecentMenuItem";
         viewAllRecentMenuItem.Size = new System.Drawing.Size(348, 22);
@@ -1350,7 +1350,7 @@ public partial class MainForm : Form
         // _saveAsMenuItem
         // 
         _saveAsMenuItem.Enabled = false;
-        _saveAsMenuItem.Image = (System.Drawing.Image)Resources.SaveAs16;
+        _saveAsMenuItem.Image = Resources.SaveAs16;
         _saveAsMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         _saveAsMenuItem.Name = "_saveAsMenuItem";
         _saveAsMenuItem.ShortcutKeyDisplayString = "Shift+Ctrl+S";
@@ -1361,7 +1361,7 @@ public partial class MainForm : Form
         // _moveMenuItem
         // 
         _moveMenuItem.Enabled = false;
-        _moveMenuItem.Image = (System.Drawing.Image)Resources.MoveToFolder;
+        _moveMenuItem.Image = Resources.MoveToFolder;
         _moveMenuItem.ImageTransparentColor = System.Drawing.Color.Magenta;
         _moveMenuItem.Name = "_moveMenuItem";
         _moveMenuItem.ShortcutKeyDisplayString = "F4";
@@ -1372,7 +1372,7 @@ public partial class MainForm : Form
         // _fileDeleteMenuItem
         // 
         _fileDeleteMenuItem.Enabled = false;
-        _fileDeleteMenuItem.Image = (System.Drawing.Image)Resources.recycleBin16;
+        _fileDeleteMenuItem.Image = Resources.recycleBin16;
         _fileDeleteMenuItem.ImageTransparentColor = System.Drawing.Color.White;
         _fileDeleteMenuItem.Name = "_fileDeleteMenuItem";
         _fileDeleteMenuItem.ShortcutKeyDisplayString = "Ctrl+Del";
@@ -1388,7 +1388,7 @@ public partial class MainForm : Form
         // _optimizeMenuItem
         // 
         _optimizeMenuItem.Enabled = false;
-        _optimizeMenuItem.Image = (System.Drawing.Image)Resources.Special16;
+        _optimizeMenuItem.Image = Resources.Special16;
         _optimizeMenuItem.ImageTransparentColor = System.Drawing.Color.White;
         _optimizeMenuItem.Name = "_optimizeMenuItem";
         _optimizeMenuItem.ShortcutKeyDisplayString = "Ctrl+.";
@@ -1399,7 +1399,7 @@ public partial class MainForm : Form
         // _protectMenuItem
         // 
         _protectMenuItem.Enabled = false;
-        _protectMenuItem.Image = (System.Drawing.Image)Resources.protect16;
+        _protectMenuItem.Image = Resources.protect16;
         _protectMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         _protectMenuItem.Name = "_protectMenuItem";
         _protectMenuItem.ShortcutKeyDisplayString = "Ctrl+,";
@@ -1475,7 +1475,7 @@ public partial class MainForm : Form
         // _faxMenuItem
         // 
         _faxMenuItem.Enabled = false;
-        _faxMenuItem.Image = (System.Drawing.Image)Resources.Fax16;
+        _faxMenuItem.Image = Resources.Fax16;
         _faxMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         _faxMenuItem.Name = "_faxMenuItem";
         _faxMenuItem.ShortcutKeyDisplayString = "Ctrl+T";
@@ -1825,7 +1825,7 @@ public partial class MainForm : Form
         // 
         // _showHideThumbailsToolStripMenuItem
         // 
-        _showHideThumbailsToolStripMenuItem.Image = (System.Drawing.Image)Resources.Thumbs16;
+        _showHideThumbailsToolStripMenuItem.Image = Resources.Thumbs16;
         _showHideThumbailsToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.White;
         _showHideThumbailsToolStripMenuItem.Name = "_showHideThumbailsToolStripMenuItem";
         _showHideThumbailsToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+F10";
@@ -1886,7 +1886,7 @@ public partial class MainForm : Form
         // 
         // blankPagetoolStripMenuItem
         // 
-        blankPagetoolStripMenuItem.Image = (System.Drawing.Image)Resources.PageNew16;
+        blankPagetoolStripMenuItem.Image = Resources.PageNew16;
         blankPagetoolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         blankPagetoolStripMenuItem.Name = "blankPagetoolStripMenuItem";
         blankPagetoolStripMenuItem.ShortcutKeyDisplayString = "Alt+Ins";
@@ -1966,7 +1966,7 @@ public partial class MainForm : Form
         // _annotationRemoveAllToolStripMenuItem
         // 
         _annotationRemoveAllToolStripMenuItem.Enabled = false;
-        _annotationRemoveAllToolStripMenuItem.Image = (System.Drawing.Image)Resources.Delete16;
+        _annotationRemoveAllToolStripMenuItem.Image = Resources.Delete16;
         _annotationRemoveAllToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         _annotationRemoveAllToolStripMenuItem.Name = "_annotationRemoveAllToolStripMenuItem";
         _annotationRemoveAllToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+Z";
@@ -2185,7 +2185,7 @@ public partial class MainForm : Form
         // toolStripScan
         // 
         toolStripScan.Font = new System.Drawing.Font("Segoe UI", 9.75F);
-        toolStripScan.Image = (System.Drawing.Image)Resources.scanner16;
+        toolStripScan.Image = Resources.scanner16;
         toolStripScan.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
         toolStripScan.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         toolStripScan.Name = "toolStripScan";
@@ -2243,7 +2243,7 @@ public partial class MainForm : Form
         _toolStripDDBMove.AutoSize = false;
         _toolStripDDBMove.DoubleClickEnabled = true;
         _toolStripDDBMove.Enabled = false;
-        _toolStripDDBMove.Image = (System.Drawing.Image)Resources.MoveToFolder;
+        _toolStripDDBMove.Image = Resources.MoveToFolder;
         _toolStripDDBMove.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         _toolStripDDBMove.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
         _toolStripDDBMove.ImageTransparentColor = System.Drawing.Color.Magenta;
@@ -2261,7 +2261,7 @@ public partial class MainForm : Form
         // _toolStripDelete
         // 
         _toolStripDelete.Enabled = false;
-        _toolStripDelete.Image = (System.Drawing.Image)Resources.recycleBin16;
+        _toolStripDelete.Image = Resources.recycleBin16;
         _toolStripDelete.ImageTransparentColor = System.Drawing.Color.White;
         _toolStripDelete.Name = "_toolStripDelete";
         _toolStripDelete.Size = new System.Drawing.Size(65, 24);
@@ -2285,7 +2285,7 @@ public partial class MainForm : Form
         _tsSplitEnhanceScan.DoubleClickEnabled = true;
         _tsSplitEnhanceScan.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { recognizeToolStripMenuItem, reduceToolStripMenuItem1 });
         _tsSplitEnhanceScan.Enabled = false;
-        _tsSplitEnhanceScan.Image = (System.Drawing.Image)Resources.Special16;
+        _tsSplitEnhanceScan.Image = Resources.Special16;
         _tsSplitEnhanceScan.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
         _tsSplitEnhanceScan.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
         _tsSplitEnhanceScan.ImageTransparentColor = System.Drawing.Color.White;
@@ -2299,7 +2299,7 @@ public partial class MainForm : Form
         // 
         // recognizeToolStripMenuItem
         // 
-        recognizeToolStripMenuItem.Image = (System.Drawing.Image)Resources.fontTTP16;
+        recognizeToolStripMenuItem.Image = Resources.fontTTP16;
         recognizeToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         recognizeToolStripMenuItem.Name = "recognizeToolStripMenuItem";
         recognizeToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
@@ -2309,7 +2309,7 @@ public partial class MainForm : Form
         // 
         // reduceToolStripMenuItem1
         // 
-        reduceToolStripMenuItem1.Image = (System.Drawing.Image)Resources.PageNormal16;
+        reduceToolStripMenuItem1.Image = Resources.PageNormal16;
         reduceToolStripMenuItem1.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         reduceToolStripMenuItem1.Name = "reduceToolStripMenuItem1";
         reduceToolStripMenuItem1.Size = new System.Drawing.Size(169, 22);
@@ -2338,7 +2338,7 @@ public partial class MainForm : Form
         // 
         _toolStripFax.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
         _toolStripFax.Enabled = false;
-        _toolStripFax.Image = (System.Drawing.Image)Resources.Fax16;
+        _toolStripFax.Image = Resources.Fax16;
         _toolStripFax.ImageTransparentColor = System.Drawing.Color.Magenta;
         _toolStripFax.Name = "_toolStripFax";
         _toolStripFax.Size = new System.Drawing.Size(23, 24);
@@ -2583,7 +2583,7 @@ public partial class MainForm : Form
         // 
         _toolStripRotation.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
         _toolStripRotation.Enabled = false;
-        _toolStripRotation.Image = (System.Drawing.Image)Resources.PageRotation;
+        _toolStripRotation.Image = Resources.PageRotation;
         _toolStripRotation.ImageTransparentColor = System.Drawing.Color.Fuchsia;
         _toolStripRotation.Name = "_toolStripRotation";
         _toolStripRotation.Size = new System.Drawing.Size(23, 24);

@@ -42,7 +42,7 @@ namespace PDFMover
             }
             listBoxFavorites.BeginUpdate();
             listBoxFavorites.Items.Clear();
-            listBoxFavorites.Items.AddRange(favoriteList.Select(entry => (object)FavoriteParts(entry)[2]).ToArray());
+            listBoxFavorites.Items.AddRange(favoriteList.Select(entry => FavoriteParts(entry)[2]).ToArray());
             listBoxFavorites.SelectedIndex = Math.Min(selected, favoriteList.Count - 1);
             listBoxFavorites.EndUpdate();
             ListBox_VisibleChanged(listBoxFavorites, EventArgs.Empty);

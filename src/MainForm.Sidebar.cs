@@ -303,8 +303,7 @@ namespace PDFMover
         private void MoveBookmark(int step)
         {
             int[] path = PDFUtil.SetArrayFromBookmarksViewerNode(SelectedBookmarkNode);
-            PdfBookmarkCollections siblings = BookmarkSiblings(SelectedBookmarkNode);
-            siblings.Insert(path[0] + step, PDFUtil.GetPdfBookmarkFromArray(pdfViewer.Document.Bookmarks, path));
+            BookmarkSiblings(SelectedBookmarkNode).Insert(path[0] + step, PDFUtil.GetPdfBookmarkFromArray(pdfViewer.Document.Bookmarks, path));
             path[0] += step;
             BookmarksChanged(path);
         }

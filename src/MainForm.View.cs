@@ -92,7 +92,7 @@ namespace PDFMover
             pageCount = document.Pages.Count;
             intPdfDocVersion = document.Version;
             isPdfADocument = document.IsPdfA;
-            loadedRotations = document.Pages.Cast<PdfPage>().Select(page => page.Rotation).ToList();
+            loadedRotations = document.Pages.Select(page => page.Rotation).ToList();
             documentChanged = false;
             rotationChanged = false;
             CheckRotationMenuItem(rotateNormalToolStripMenuItem);

@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.Globalization;
 using System.Resources;
 
@@ -125,7 +124,7 @@ public class ProtectForm : Form
     {
         if (textBox.UseSystemPasswordChar)
         {
-            textBox.UseSystemPasswordChar = PasswordPropertyTextAttribute.No.Password;
+            textBox.UseSystemPasswordChar = false;
             btnShowHide.Image = Properties.Resources.eyeHide;
             // Toggling UseSystemPasswordChar makes WinForms recreate the native handle, which
             // drops the settings above, so they are sent again in both branches.
@@ -134,7 +133,7 @@ public class ProtectForm : Form
         }
         else
         {
-            textBox.UseSystemPasswordChar = PasswordPropertyTextAttribute.Yes.Password;
+            textBox.UseSystemPasswordChar = true;
             btnShowHide.Image = Properties.Resources.eyeShow;
             NativeMethods.SendMessage(textBox.Handle, NativeMethods.EM_SETMARGINS, 0x1, 6);
             NativeMethods.SendMessage(textBox.Handle, NativeMethods.EM_SETMARGINS, 0x2, 196608);

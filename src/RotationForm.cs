@@ -30,11 +30,11 @@ namespace PDFMover
             }
             InitializeComponent();
             // https://www.c-sharperror.com/question/20417/
-            numEnd.Maximum = (decimal)pageCount;
-            numEnd.Value = (decimal)pageCount;
+            numEnd.Maximum = pageCount;
+            numEnd.Value = pageCount;
             // Set last so NumStart_ValueChanged clamps it, e.g. currPage 12 with pageCount 10
             // gives 10.
-            numStart.Value = (decimal)currPage;
+            numStart.Value = currPage;
             // https://stackoverflow.com/a/31487298
             var setStyle = typeof(RadioButton).GetMethod("SetStyle", BindingFlags.NonPublic | BindingFlags.Instance);
             if (setStyle != null)

@@ -13,9 +13,8 @@ public class ExtendedToolStripSeparator : ToolStripSeparator
     private static void ExtendedToolStripSeparator_Paint(object? sender, PaintEventArgs e)
     {
         ToolStripSeparator separator = (ToolStripSeparator)sender!;
-        ToolStripItem item = separator;
-        int width = item.Width;
-        int height = item.Height;
+        int width = separator.Width;
+        int height = separator.Height;
         // Paints the whole item near-white, then one black line at mid-height, e.g. height 6 gives
         // y = 3. Using width - 1 keeps the end pixel inside.
         using SolidBrush brush = new(Color.FromArgb(253, 253, 253));

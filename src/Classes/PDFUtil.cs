@@ -696,34 +696,30 @@ namespace PDFMover.Classes
                 {
                     if (annot is PdfStrikeoutAnnotation)
                     {
-                        FS_RECTF rc = annot.Rectangle;
                         // Strikeouts get 8 extra units above their top edge, which makes the thin
                         // line easier to hit.
-                        if (PointInRect(mousePt, rc, 8))
+                        if (PointInRect(mousePt, annot.Rectangle, 8))
                         {
                             results += "S";
                         }
                     }
                     else if (annot is PdfHighlightAnnotation)
                     {
-                        FS_RECTF rc = annot.Rectangle;
-                        if (PointInRect(mousePt, rc))
+                        if (PointInRect(mousePt, annot.Rectangle))
                         {
                             results += "H";
                         }
                     }
                     else if (annot is PdfTextAnnotation)
                     {
-                        FS_RECTF rc = annot.Rectangle;
-                        if (PointInRect(mousePt, rc))
+                        if (PointInRect(mousePt, annot.Rectangle))
                         {
                             results += "T";
                         }
                     }
                     else if (annot is PdfFreeTextAnnotation)
                     {
-                        FS_RECTF rc = annot.Rectangle;
-                        if (PointInRect(mousePt, rc))
+                        if (PointInRect(mousePt, annot.Rectangle))
                         {
                             results += "F";
                         }
@@ -842,8 +838,7 @@ namespace PDFMover.Classes
                 PdfTypeStream stream = CreateStream(doc, page);
                 // Content is re-encoded as UTF-8, so bytes above 127 in the decoded text may not
                 // round-trip to the original bytes.
-                byte[] contentStream = System.Text.Encoding.GetEncoding("utf-8").GetBytes(content);
-                InitStream(contentStream, stream);
+                InitStream(System.Text.Encoding.GetEncoding("utf-8").GetBytes(content), stream);
                 page.Dispose();
             }
         }
@@ -886,8 +881,7 @@ namespace PDFMover.Classes
             PdfIndirectList indirectList = PdfIndirectList.FromPdfDocument(doc);
             PdfTypeStream stream = PdfTypeStream.Create();
             int objNumber = indirectList.Add(stream);
-            PdfTypeIndirect indir = PdfTypeIndirect.Create(indirectList, objNumber);
-            page.Dictionary["Contents"] = indir;
+            page.Dictionary["Contents"] = PdfTypeIndirect.Create(indirectList, objNumber);
             return stream;
         }
 

@@ -41,8 +41,7 @@ public partial class OptimizeForm : Form
         // ResourceManager looks up strings for CurrentUICulture.
         if (!string.IsNullOrEmpty(languageCode))
         {
-            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.GetCultureInfo(languageCode);
-            Thread.CurrentThread.CurrentUICulture = culture;
+            Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.GetCultureInfo(languageCode);
         }
         InitializeComponent();
         tempFilePath = fileName;
@@ -62,7 +61,7 @@ public partial class OptimizeForm : Form
         lngDict = UtilClass.TesseractLanguages();
         if (lngDict != null)
         {
-            foreach (var ld in lngDict) cbLanguage.Items.Add(ld.Key.ToString());
+            foreach (var ld in lngDict) cbLanguage.Items.Add(ld.Key);
             // lngDict maps display names to Tesseract codes, so the code is mapped back to its
             // display name to select it.
             if (cbLanguage.Items.Count > 0) cbLanguage.SelectedIndex = (string.IsNullOrEmpty(tesseractLanguage)) ?  0 : cbLanguage.FindStringExact(lngDict.FirstOrDefault(d => d.Value == tesseractLanguage).Key);

@@ -244,7 +244,7 @@ namespace Patagames.Pdf.Net
         {
             if (!Sharp.Info.Elements.ContainsKey(key)) return null;
             var d = Sharp.Info.Elements.GetDateTime(key, DateTime.MinValue);
-            return d == DateTime.MinValue ? (DateTime?)null : d;
+            return d == DateTime.MinValue ? null : d;
         }
 
         /// <summary>The XMP metadata of the file as opened claims PDF/A conformance (pdfaid:part).</summary>

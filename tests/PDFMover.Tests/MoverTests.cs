@@ -30,7 +30,7 @@ public class MoverTests
 
     private static Action<Form> Type(string text, string button = "OK") => dialog =>
     {
-        Ui.All(dialog).OfType<Control>().Last(c => c is TextBox || c is ComboBox && c.Text.EndsWith(".pdf")).Text = text;
+        Ui.All(dialog).Last(c => c is TextBox || c is ComboBox && c.Text.EndsWith(".pdf")).Text = text;
         Ui.Press(dialog, button);
     };
 

@@ -124,7 +124,7 @@ public class OutputTests
             Ui.OnDialog(dialog =>
             {
                 text = Ui.Texts(dialog);
-                // the settings dialog (issue of the settings) is closed again
+                // the settings dialog is closed again
                 Ui.OnDialog(next => { if (next.Name == "TaskDialog") return false; settings.Add(next); next.Close(); return true; });
                 return Ui.Press(dialog, "Einstellungen öffnen");
             });

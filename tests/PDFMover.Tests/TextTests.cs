@@ -7,7 +7,6 @@ using Patagames.Pdf.Net;
 using Patagames.Pdf.Net.Annotations;
 using Patagames.Pdf.Net.Controls.WinForms;
 using Patagames.Pdf.Net.Controls.WinForms.ToolBars;
-using SizeModes = Patagames.Pdf.Net.Controls.WinForms.SizeModes;
 
 namespace PDFMover.Tests;
 
